@@ -1,0 +1,76 @@
+namespace Fantasy
+{
+    public static class OuterOpcode
+    {
+        public const uint C2Game_GetItemsRequest = 2281711377;
+        public const uint Game2C_GetItemsResponse = 2415929105;
+        public const uint C2Game_UseItemRequest = 2281711378;
+        public const uint Game2C_UseItemResponse = 2415929106;
+        public const uint Game2C_ItemChange = 2147493649;
+        public const uint C2Game_RigChangeRequest = 2281711379;
+        public const uint Game2C_RigChangeResponse = 2415929107;
+        public const uint C2Game_GetFishsRequest = 2281711380;
+        public const uint Game2C_GetFishsResponse = 2415929108;
+        public const uint Game2C_FishChange = 2147493650;
+        public const uint C2Game_SellFishRequest = 2281711381;
+        public const uint Game2C_SellFishResponse = 2415929109;
+        public const uint C2Game_BuyRequest = 2281711382;
+        public const uint Game2C_BuyResponse = 2415929110;
+        public const uint C2Map_CreateRoomRequest = 2281711383;
+        public const uint Map2C_CreateRoomResponse = 2415929111;
+        public const uint C2G_ExitRoomRequest = 268445457;
+        public const uint G2C_ExitRoomResponse = 402663185;
+        public const uint C2G_EnterMapRequest = 268445458;
+        public const uint G2C_EnterMapResponse = 402663186;
+        public const uint Map2C_ChangeMap = 2147493651;
+        public const uint C2A_LoginRequest = 268445459;
+        public const uint A2C_LoginResponse = 402663187;
+        public const uint C2G_LoginRequest = 268445460;
+        public const uint G2C_LoginResponse = 402663188;
+        public const uint G2C_RepeatLogin = 134227729;
+        public const uint C2Game_GetRoleInfoRequest = 2281711384;
+        public const uint Game2C_GetRoleInfoResponse = 2415929112;
+        public const uint Map2C_RoleEnterRoomNotify = 2147493652;
+        public const uint Map2C_RoleExitRoomNotify = 2147493653;
+        public const uint C2Map_RolePropertyChange = 2147493654;
+        public const uint Map2C_RoleStateNotify = 2147493655;
+        public const uint Map2C_RoleGearChangeNotify = 2147493656;
+        public const uint Map2C_RolePropertyChangeNotify = 2147493657;
+        public const uint C2Map_Move = 2147493658;
+        public const uint C2Map_Look = 2147493659;
+        public const uint Map2C_MoveNotify = 2147493660;
+        public const uint Map2C_LookeNotify = 2147493661;
+        public const uint C2S_GetConversationsRequest = 2281711385;
+        public const uint S2C_GetConversationsResponse = 2415929113;
+        public const uint C2S_SendMailRequest = 2281711386;
+        public const uint S2C_SendMailResponse = 2415929114;
+        public const uint C2S_DeleteMailRequest = 2281711387;
+        public const uint S2C_DeleteMailResponse = 2415929115;
+        public const uint S2C_HaveMail = 2147493662;
+        public const uint S2C_MailState = 2147493663;
+        public const uint C2S_CreateChannelRequest = 2281711388;
+        public const uint S2C_CreateChannelResponse = 2415929116;
+        public const uint C2S_JoinChannelRequest = 2281711389;
+        public const uint S2C_JoinChannelResponse = 2415929117;
+        public const uint C2S_SendMessageRequest = 2281711390;
+        public const uint S2C_SendMessageResponse = 2415929118;
+        public const uint S2C_Message = 2147493664;
+        public const uint C2S_CreateClubRequest = 2281711391;
+        public const uint S2C_CreateClubResponse = 2415929119;
+        public const uint C2S_GetClubInfoRequest = 2281711392;
+        public const uint S2C_GetClubInfoResponse = 2415929120;
+        public const uint C2S_GetMemberListRequest = 2281711393;
+        public const uint S2C_GetMemberListResponse = 2415929121;
+        public const uint C2S_GetClubListRequest = 2281711394;
+        public const uint S2C_GetClubListResponse = 2415929122;
+        public const uint C2S_JoinClubRequest = 2281711395;
+        public const uint S2C_JoinClubResponse = 2415929123;
+        public const uint C2S_LeaveClubRequest = 2281711396;
+        public const uint S2C_LeaveClubResponse = 2415929124;
+        public const uint C2S_DissolveClubRequest = 2281711397;
+        public const uint S2C_DissolveClubResponse = 2415929125;
+        public const uint C2S_DisposeJoinRequest = 2281711398;
+        public const uint S2C_DisposeJoinResponse = 2415929126;
+        public const uint S2C_ClubChange = 2147493665;
+    }
+}

@@ -1,0 +1,7 @@
+namespace MELVIFEN.ConfigTable
+{
+    public interface IConfigTable
+    {
+        uint Key { get; }
+    }
+}

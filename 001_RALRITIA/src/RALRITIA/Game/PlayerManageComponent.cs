@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using Fantasy.Entitas;
+
+namespace RALRITIA.Game;
+
+/// <summary>
+/// Keyed by long; readonly fixes only the reference, so entries can still change.
+/// </summary>
+public sealed class PlayerManageComponent : Entity
+{
+    /// <summary>
+    /// 已登录的玩家
+    /// </summary>
+    public readonly Dictionary<long, Player> Players = new Dictionary<long, Player>();
+}

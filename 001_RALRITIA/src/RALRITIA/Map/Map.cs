@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Fantasy.Entitas;
+
+namespace RALRITIA.Map;
+
+public class Map : Entity
+{
+    public int MapId;
+    /// <summary>
+    /// This per-map set is separate from MapUnitManageComponent.Units.
+    /// </summary>
+    public Dictionary<long, MapUnit> Units = new Dictionary<long, MapUnit>();
+}

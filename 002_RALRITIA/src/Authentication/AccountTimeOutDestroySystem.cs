@@ -1,0 +1,26 @@
+using Fantasy.Entitas;
+using Fantasy.Entitas.Interface;
+using Fantasy.Pool;
+
+namespace RALRITIA.Authentication
+{
+    public sealed class AccountTimeOutDestroySystem : DestroySystem<AccountTimeOut>
+    {
+        protected override void Destroy(AccountTimeOut self)
+        {
+            Fantasy.Log.Info("账号销毁, 顺便清理超时计数器");
+            // 账户记录器销毁
+
+            // 记录超时 且 绑定账号存在
+            long accountRuntimeId = self.Parent.To<Authentication.Account>().RuntimeId;
+            // Looked up by runtime id, so an Account that is already gone yields null and is not
+            // destroyed again.
+            Fantasy.Entitas.Entity? entityB = self.Scene.GetEntity(accountRuntimeId);
+            if (entityB != null)
+            {
+                // 同时执行销毁
+                Entity.Destroy(entityB);
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Fantasy.Async;
+using Fantasy.Entitas;
+using Fantasy.Entitas.Interface;
+
+namespace RALRITIA.Authentication
+{
+    public sealed class EntityTimeOutComponentDestroySystem : DestroySystem<EntityTimeOutComponent>
+    {
+        /// <summary>
+        /// Empty. Destroying this component runs no extra cleanup here.
+        /// </summary>
+        protected override void Destroy(EntityTimeOutComponent self)
+        {
+        }
+    }
+}

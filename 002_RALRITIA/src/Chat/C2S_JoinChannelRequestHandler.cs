@@ -1,0 +1,55 @@
+using Fantasy;
+using Fantasy.Entitas;
+using Fantasy.Async;
+using Fantasy.Network.Interface;
+
+
+#pragma warning disable CS8603
+#pragma warning disable CS8625
+namespace RALRITIA.Chat
+{
+    public class C2S_JoinChannelRequestHandler: RouteRPC<SocialUnit, C2S_JoinChannelRequest, S2C_JoinChannelResponse>
+    {
+        protected override async FTask Run(SocialUnit entity, C2S_JoinChannelRequest request, S2C_JoinChannelResponse response, Action reply)
+        {
+            if (request.Target < 1)
+            {
+                response.ErrorCode = 10001;
+                return;
+            }
+
+            var channelCenter=entity.Scene.GetComponent<ChatChannelCenterComponent>();
+            if (channelCenter == null)
+            {
+                response.ErrorCode = 10002;
+                return;
+            }
+            var oldChannelId=entity.CurrentChannel;
+            if (oldChannelId > 0)
+            {
+                var oldChannel= await channelCenter.Get(oldChannelId);
+                if (oldChannel != null)
+                {
+                    oldChannel.Exit(entity);
+                }
+            }
+            
+            var newChannel= await channelCenter.Get(request.Target);
+            
+            if (newChannel != null)
+            {
+                if (newChannel.ChannelType == (uint)ChannelType.World)
+                {
+                }else if (newChannel.ChannelType == (uint)ChannelType.Custom)
+                {
+                    
+                }
+                newChannel.Enter(entity);
+            }
+            else
+            {
+                response.ErrorCode = 12011;
+            }
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using Fantasy;
+using Fantasy.Async;
+using Fantasy.Entitas;
+using Fantasy.Entitas.Interface;
+using Fantasy.Helper;
+
+#pragma warning disable CS8603
+#pragma warning disable CS8602
+#pragma warning disable CS8604
+#pragma warning disable CS8625
+namespace RALRITIA.Chat;
+
+public class ChatChannelCenterComponentAwakeSystem : AwakeSystem<ChatChannelCenterComponent>
+{
+    protected override void Awake(ChatChannelCenterComponent self)
+    {
+    }
+}
+/// <summary>
+/// 销毁的时候，清理缓存，但持久化的数据还是会在数据库，数据在创建的时候会存一份到数据库，需要的时候可以直接取出来
+/// </summary>
+public class ChatChannelCenterComponentDestroySystem : DestroySystem<ChatChannelCenterComponent>
+{
+    protected override void Destroy(ChatChannelCenterComponent self)
+    {
+        self.Channels.Clear();
+    }
+}
+
+public static class ChatChannelCenterComponentSystem
+{
+    public static async FTask<ChatChannel> Get(this ChatChannelCenterComponent self,long channelId)
+    {
+        if (self.Channels.TryGetValue(channelId, out var channel))
+        {
+            return channel;
+        }
+        
+        channel = await self.Scene.World.Database.Query<ChatChannel>(channelId, true);
+        if (channel != null)
+        {
+            self.Channels.Add(channel.Id, channel);
+        }
+        return channel;
+    }
+    
+    public static async FTask<ChatChannel> Create(this ChatChannelCenterComponent self,SocialUnit unit)
+    {
+        var channel = Entity.Create<ChatChannel>(self.Scene, isFromPool: true);
+
+        channel.Creator = unit.Role.RoleId;
+        channel.CreateTime = TimeHelper.Now;
+        
+        self.Channels.Add(channel.Id,channel);
+        
+        await self.Scene.World.Database.Save(channel);
+        
+        return channel;
+    }
+
+    public static void Disband(this ChatChannelCenterComponent self, long channelId)
+    {
+        if (!self.Channels.Remove(channelId, out var channel))
+        {
+            return;
+        }
+
+        channel?.Dispose();
+    }
+}

@@ -1,0 +1,131 @@
+#if Server
+using System;
+using System.Collections.Generic;
+using Fantasy;
+using Fantasy.Async;
+using Fantasy.Entitas;
+using Fantasy.Entitas.Interface;
+using Fantasy.Helper;
+using Fantasy.Platform.Net;
+using RALRITIA.Game;
+
+#pragma warning disable CS8603
+#pragma warning disable CS8602
+#pragma warning disable CS8604
+namespace RALRITIA.Chat;
+
+public class MailConversationDestroySystem : DestroySystem<MailConversation>
+{
+    protected override void Destroy(MailConversation self)
+    {
+        foreach (var mail in self.Mails)
+        {
+            mail.Dispose();
+        }
+        self.Mails.Clear();
+        self.FirstId = 0;
+        self.SecondId = 0;
+        self.Key = string.Empty;
+    }
+}
+
+public class MailConversationDeserializeSystem : DeserializeSystem<MailConversation>
+{
+    protected override void Deserialize(MailConversation self)
+    {
+        self.Key=$"{self.FirstId}-{self.SecondId}";
+    }
+}
+
+public static class MailConversationSystem
+{
+    public static async FTask Add(this MailConversation self, Mail mail)
+    {
+        self.Mails.Add(mail);
+
+        if (self.Mails.Count > 20)
+        {
+            self.Mails.RemoveAt(0);
+        }
+
+        if (mail.Items != null && mail.Items.Count > 0)
+        {
+            await self.Save();
+        }
+        else
+        {
+            await self.Save(false);
+        }
+    }
+
+    public static async FTask Save(this MailConversation self,bool forceSave=true)
+    {
+        if (forceSave)
+        {
+            self.UpdateTime = TimeHelper.Now;
+            await self.Scene.World.Database.Save(self);
+        }
+        else
+        {
+            self.NeedSave = true;
+            self.NeedSaveTime = TimeHelper.Now + 6000; //六秒钟的缓存，应该够用了
+        }
+    }
+
+    public static bool CanSend(this MailConversation self, long sendId)
+    {
+        if (self.Mails.Count < 1) return true;
+
+        foreach (var mail in self.Mails)
+        {
+            if (mail.Sender != sendId) return true;
+        }
+        return false;
+    }
+
+    public static async FTask<List<ConversationInfo>> ToInfo(this List<MailConversation> self,Scene scene,long selfId)
+    {
+        var ret = new List<ConversationInfo>();
+
+        var ids = new HashSet<long>();
+        
+        foreach (var conversation in self)
+        {
+            if (conversation.RemoveId.Contains(selfId))
+            {
+                continue;
+            }
+            ids.Add(conversation.FirstId);
+            ids.Add(conversation.SecondId);
+        }
+       
+        ids.Remove(selfId);
+        var infos = await scene.GetPlayerBasicCacheInfos(ids.ToList());
+
+        foreach (var conversation in self)
+        {
+            if (conversation.RemoveId.Contains(selfId))
+            {
+                continue;
+            }
+
+            var item = new ConversationInfo()
+            {
+                List = conversation.Mails.ToMailInfo(),
+            };
+
+            var otherId = conversation.FirstId == selfId ? conversation.SecondId : conversation.FirstId;
+            
+            var info = infos.Find(t => t.RoleId == otherId);
+
+            if (info != null)
+            {
+                item.RoleInfo = info;
+            }
+            ret.Add(item);
+        }
+        
+        return ret;
+    }
+}
+#endif

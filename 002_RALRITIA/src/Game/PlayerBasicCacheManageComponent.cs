@@ -1,0 +1,23 @@
+using Fantasy.Entitas.Interface;
+
+namespace RALRITIA.Game
+{
+    public sealed class PlayerBasicCacheManageComponentAwakeSystem : AwakeSystem<PlayerBasicCacheManageComponent>
+    {
+        protected override void Awake(PlayerBasicCacheManageComponent self)
+        {
+            // Cleared on awake as well as on destroy, so the map starts empty every time the
+            // component awakens.
+            self.PlayerRuntimeIdAcount.Clear();
+        }
+    }
+
+    public sealed class PlayerBasicCacheManageComponentDestroySystem : DestroySystem<PlayerBasicCacheManageComponent>
+    {
+        protected override void Destroy(PlayerBasicCacheManageComponent self)
+        {
+            self.PlayerRuntimeIdAcount.Clear();
+            Fantasy.Log.Info("缓存组件销毁，正常");
+        }
+    }
+}

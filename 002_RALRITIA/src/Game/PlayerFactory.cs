@@ -1,0 +1,14 @@
+using Fantasy;
+using Fantasy.Entitas;
+
+namespace RALRITIA.Game
+{
+    public static class PlayerFactory
+    {
+        public static Player Create(Scene scene, long aId)
+        {
+            Player player = Entity.Create<Player>(scene, aId, true, true);
+            return player;
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using Fantasy;
+using Fantasy.Async;
+using Fantasy.Network;
+using Fantasy.Scheduler;
+
+namespace RALRITIA.Gate;
+
+public static class GateLoginHelper
+{
+    /// <summary>
+    /// 上线，返回错误码
+    /// </summary>
+    /// <param name="gateUnit"></param>
+    /// <returns></returns>
+    public static async FTask<uint> Online(GateUnit gateUnit)
+    {
+        Session session = gateUnit.Session;
+        var sessionComponent = gateUnit.AddComponent<GateUnitSessionComponent>();
+        var componentSession = session.GetComponent<RouteComponent>();
+        if (componentSession == null)
+        {
+            componentSession = session.AddComponent<RouteComponent>();
+        }
+
+        // --------与Game服务器连接-------
+        {
+            // 先进入   
+            var sceneConfig = Common.SceneConfigHelper.GetConfigByRouteType(Const.RouteType.GameType);
+            var gameRouteId = sceneConfig.RouteId;
+            var gameResponse = (G2Common_EnterResponse)await gateUnit.Scene.NetworkMessagingComponent.CallInnerRoute(gameRouteId,
+                new G2Common_EnterRequest
+                {
+                    AccountId = gateUnit.AccountID, GateRouteId = session.RuntimeId
+                });
+            if (gameResponse.ErrorCode != ErrorCode.Success)
+            {
+                return gameResponse.ErrorCode; // 给session通知错误码
+            }
+
+            componentSession.RemoveAddress(Const.RouteType.GameType);
+            componentSession.AddAddress(Const.RouteType.GameType, gameResponse.UnitRouteId);
+
+            gateUnit.AddAddress(Const.RouteType.GameType, gameResponse.UnitRouteId);
+            gateUnit.AddAddress(sceneConfig.SceneType, gameRouteId);
+        }
+
+        return ErrorCode.Success;
+    }
+
+    /// <summary>
+    /// 下线
+    /// </summary>
+    /// <param name="gateUnit"></param>
+    /// <param name="sessionId"></param>
+    /// <returns></returns>
+    public static async FTask<uint> Offline(GateUnit gateUnit, long sessionId)
+    {
+        Log.Info($"断线的session id={sessionId}");
+
+        // 与所有服务器下线，不能用SceneConfigData管理的服务器列表，因为会被mapserver动态修改
+        var ret = await gateUnit.Offline(sessionId, 1003, 1002, 1004);
+        return ret;
+    }
+}

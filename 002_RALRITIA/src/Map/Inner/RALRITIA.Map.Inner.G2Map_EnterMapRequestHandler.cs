@@ -1,0 +1,60 @@
+namespace RALRITIA.Map.Inner
+{
+    using global::RALRITIA.Map;
+    using Fantasy;
+    using Fantasy.Async;
+    using Fantasy.Network.Interface;
+    public class G2Map_EnterMapRequestHandler : RouteRPC<Fantasy.Scene, Fantasy.G2Map_EnterMapRequest, Fantasy.Map2G_EnterMapResponse>
+    {
+        protected override async FTask Run(Fantasy.Scene entity, Fantasy.G2Map_EnterMapRequest request, Fantasy.Map2G_EnterMapResponse response, System.Action reply)
+        {
+            var roomMgr = entity.GetComponent<RoomManageComponent>();
+            if( roomMgr == null)
+            {
+                response.ErrorCode = 10002;
+                return;
+            }
+            var mapUnitManage = entity.GetComponent<MapUnitManageComponent>();
+            if ( mapUnitManage == null)
+            {
+                response.ErrorCode = 10002;
+                return;
+            }
+            MapUnit mapUnit = mapUnitManage.Get(request.AccountId); 
+            if(mapUnit == null)
+            {
+                response.ErrorCode = 10002;
+                return;
+            }
+
+            response.ErrorCode = await mapUnit.EnterMap(request.MapId);
+            if (response.ErrorCode != 0)
+                return;
+
+            if (string.IsNullOrEmpty(request.RoomCode))
+            {
+                // 进入空场景
+                response.Units = new System.Collections.Generic.List<MapUnitInfo>(1) { mapUnit.ToMapUnitInfo() };
+                return;
+            }
+
+            RoomHelper.ParseCode(request.RoomCode, out uint serviceId, out int roomId);
+            if ( serviceId <1 ||  roomId <1)
+            {
+                return;
+            }
+             
+            MapRoom room = roomMgr.Get(roomId);
+            if(room == null)
+                return ;
+            
+            response.ErrorCode = await room.Enter(mapUnit);
+            response.RoomCode = room.Code;
+            if (response.ErrorCode == 0)
+            {
+                mapUnit.RoomId = room.RoomId;
+                response.Units = room.ToMapUnitInfo();
+            }
+        }
+    }
+}

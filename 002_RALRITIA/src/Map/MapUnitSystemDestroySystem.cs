@@ -1,0 +1,17 @@
+using Fantasy.Entitas;
+using Fantasy.Entitas.Interface;
+
+namespace RALRITIA.Map
+{
+    public sealed class MapUnitSystemDestroySystem : DestroySystem<MapUnit>
+    {
+        protected override void Destroy(MapUnit self)
+        {
+            // 这里要处理的事情是， 不管账号还是角色，不管来自社交网站，还是角色， 你会话连接就是地图单位类型
+            // 如果现在是在地图场景的话， 账号角色视情况， 不是已经离线就是要离线， 不管是下线或者换场景
+            // 都必须要想办法处理角色地图和房间
+
+            Fantasy.Log.Info($"地图单位销毁--地图单位类型={self.UnitType} 活动单位ID={self.UnitId} 游戏单位ID={self.GameUnitId}  会话id={self.SessionId}");
+        }
+    }
+}

@@ -1,0 +1,34 @@
+namespace RALRITIA.Map
+{
+    using global::RALRITIA.Map;
+    using Fantasy;
+    using Fantasy.Async;
+    using Fantasy.Network.Interface;
+    public class C2Map_CreateRoomRequestHandler : RouteRPC<global::RALRITIA.Map.MapUnit, Fantasy.C2Map_CreateRoomRequest, Fantasy.Map2C_CreateRoomResponse>
+    {
+        protected override async FTask Run(global::RALRITIA.Map.MapUnit entity, Fantasy.C2Map_CreateRoomRequest request, Fantasy.Map2C_CreateRoomResponse response, System.Action reply)
+        {
+            if(entity.MapId != request.MapId)
+            {
+                response.ErrorCode = 13001;
+                return;
+            }
+            var roomMgr = entity.Scene.GetComponent<RoomManageComponent>();
+            if(roomMgr == null)
+            {
+                response.ErrorCode = 10002;
+                return;
+            }
+            MapRoom room = roomMgr.Create(entity.Id);
+            if (room == null)
+            {
+                response.ErrorCode = 13002;
+                return;
+            }
+
+            Fantasy.Log.Info($"创建房间=== sId={entity.Scene.SceneConfigId} map:{request.MapId} id={room.RoomId} code={room.Code}");
+            response.RoomCode = room.Code;
+            await FTask.CompletedTask;
+        }
+    }
+}

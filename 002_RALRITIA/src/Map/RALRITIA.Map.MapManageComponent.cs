@@ -1,0 +1,20 @@
+namespace RALRITIA.Map
+{
+    using global::RALRITIA.Map;
+    using Fantasy;
+    using Fantasy.Async;
+    using Fantasy.Entitas;
+    using Fantasy.Entitas.Interface;
+    using Fantasy.Event;
+    public class MapManageComponentDestroySystem : DestroySystem<global::RALRITIA.Map.MapManageComponent>
+    {
+        protected override void Destroy(global::RALRITIA.Map.MapManageComponent self)
+        {
+            foreach (var (_, map) in self.Maps)
+            {
+                map.Dispose();
+            }
+            self.Maps.Clear();
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace RALRITIA.Map
+{
+    using global::RALRITIA.Map;
+    using MongoDB.Driver;
+    using Fantasy.Entitas.Interface;   
+    public class MapManageComponentAwakeSystem : AwakeSystem<global::RALRITIA.Map.MapManageComponent>
+    {
+        protected override void Awake(global::RALRITIA.Map.MapManageComponent self)
+        {
+            for(int i =1; i<100; ++i)
+            {
+                var map = MapFactory.Create(self.Scene, i);
+                if (map != null)
+                {
+                    self.Add(map);
+                }
+            }
+           
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace RALRITIA.Map
+{
+    using global::RALRITIA.Map;
+    using Fantasy.Entitas.Interface; 
+    public class RoomManageComponentAwakeSystem : AwakeSystem<global::RALRITIA.Map.RoomManageComponent>
+    {
+        protected override void Awake(global::RALRITIA.Map.RoomManageComponent self)
+        {
+            for (int i = 1; i <= 0xFFFF; i++)
+            {
+                self.FreeIds.Enqueue(i, i);
+            }
+        }
+    }
+}
