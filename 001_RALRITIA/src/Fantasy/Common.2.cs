@@ -1,6 +1,4 @@
-using Fantasy.Constant;
 using Fantasy.DataStructure.Collection;
-using Fantasy.DataStructure.Dictionary;
 using Fantasy.Entitas.Interface;
 using Fantasy.Network.Interface;
 using ProtoBuf;

@@ -3,7 +3,7 @@ namespace Fantasy
     public class ErrorCode
     {
         // 成功    
-        public const uint Successful = 0;
+        public const uint Success = 0;
         
         // 服务器加载失败
         public const uint OnlineSceneFailed = 1;
@@ -49,5 +49,16 @@ namespace Fantasy
         public const uint MapRoomEnterRepeated = 13006;
         //地图Id错误
         public const uint MapIdError = 13007;
+
+        // 登录、注册、上线的错误码，与上面同类的错误码取同一个值
+        public const uint ERR_LoginInfoNull = ErrArgs;
+        public const uint ERR_RegisterInfoNull = ErrArgs;
+        public const uint ERR_LoginInfoIsNull = ErrAccountOrPass;
+        public const uint ERR_LoginRouteIdError = RegisterNotRegion;
+        public const uint ERR_RegisterRouteIdError = RegisterNotRegion;
+        public const uint ERR_AccountAlreadyRegistered = ErrAccountHave;
+        public const uint ERR_RequestRepeatedly = ErrFrequent;
+        public const uint ERR_GameRoomNotFound = ErrServer;
+        public const uint ERR_AccountOnlineError = OnlineSceneFailed;
     }
 }

@@ -1,3 +1,4 @@
+using Fantasy;
 using Fantasy.Async;
 using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
@@ -13,6 +14,11 @@ namespace RALRITIA.Authentication
         protected override void Destroy(Account self)
         {
             Fantasy.Log.Info("账号成功销毁，传输链接和传来的登录名都处理一波");
+            self.Username = null;
+            self.Password = null;
+            self.CreateTime = 0;
+            self.LoginTime = 0;
+            self.Region = 0;
         }
     }
 }

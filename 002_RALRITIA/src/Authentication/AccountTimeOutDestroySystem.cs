@@ -1,3 +1,4 @@
+using Fantasy;
 using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
 using Fantasy.Pool;
@@ -12,14 +13,18 @@ namespace RALRITIA.Authentication
             // 账户记录器销毁
 
             // 记录超时 且 绑定账号存在
-            long accountRuntimeId = self.Parent.To<Authentication.Account>().RuntimeId;
+            long accountRuntimeId = self.Parent.To<Account>().RuntimeId;
             // Looked up by runtime id, so an Account that is already gone yields null and is not
             // destroyed again.
             Fantasy.Entitas.Entity? entityB = self.Scene.GetEntity(accountRuntimeId);
             if (entityB != null)
             {
                 // 同时执行销毁
-                Entity.Destroy(entityB);
+                entityB.Dispose();
+            }
+            if (self.TimerId != 0)
+            {
+                self.Scene.TimerComponent.Net.Remove(ref self.TimerId);
             }
         }
     }

@@ -11,7 +11,6 @@ using Fantasy.Network.Interface;
 using Fantasy.Platform.Net;
 using RALRITIA.Authentication;
 using RALRITIA.Authentication.Jwt;
-using QUANOTIA;
 
 namespace RALRITIA.Authentication;
 
@@ -42,7 +41,7 @@ namespace RALRITIA.Authentication;
             var scene = self.Scene;
             var worldDateBase = scene.World.Database;
             var usernameHashCode = userName.GetHashCode();
-            using (await scene.CoroutineLockComponent.Wait(CoroutineLockType.LoginAccount, usernameHashCode))
+            using (await scene.CoroutineLockComponent.Wait((long)LockType.AuthenticationLoginLock, usernameHashCode))
             {
                 //1.判断当前登录账号是否已经登录在缓存。如果已经登录时直接返回AccountId
                 var loginAccountsKey = userName + password;
@@ -108,7 +107,7 @@ namespace RALRITIA.Authentication;
             }
             var usernameHashCode = username.GetHashCode();
             var scene = self.Scene;
-            using (await scene.CoroutineLockComponent.Wait(CoroutineLockType.AccountUpdate, usernameHashCode))
+            using (await scene.CoroutineLockComponent.Wait((long)LockType.AuthenticationRegisterLock, usernameHashCode))
             {
                 if (self.Accounts.TryGetValue(username, out _))
                 {
@@ -169,7 +168,7 @@ namespace RALRITIA.Authentication;
         internal static async FTask<uint> Remove(this AuthenticationComponent self, long accountId, string source)
         {
             var scene = self.Scene;
-            using (await scene.CoroutineLockComponent.Wait(CoroutineLockType.AccountUpdate, accountId))
+            using (await scene.CoroutineLockComponent.Wait((long)LockType.AuthenticationRegisterLock, accountId))
             {
                 var worldDateBase = scene.World.Database;
                 await worldDateBase.Remove<Account>(accountId);

@@ -1,3 +1,4 @@
+using Fantasy;
 using Fantasy.Async;
 using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
@@ -11,6 +12,12 @@ namespace RALRITIA.Authentication
         /// </summary>
         protected override void Destroy(EntityTimeOutComponent self)
         {
+            if (self.TimerId != 0)
+            {
+                self.Scene.TimerComponent.Net.Remove(ref self.TimerId);
+            }
+            self.NextTime = 0;
+            self.Interval = 0;
         }
     }
 }

@@ -14,6 +14,12 @@ public class ChatChannelCenterComponentAwakeSystem : AwakeSystem<ChatChannelCent
 {
     protected override void Awake(ChatChannelCenterComponent self)
     {
+        // Session, channel and private-channel collections start empty. The destroy system
+        // clears the same four.
+        self.SessionRuntimeId_AccountId.Clear();
+        self.SessionRuntimeId_CharacterId.Clear();
+        self.ChannelId_Accounts.Clear();
+        self.List_PrivateChannelToReplace.Clear();
     }
 }
 /// <summary>
@@ -24,6 +30,12 @@ public class ChatChannelCenterComponentDestroySystem : DestroySystem<ChatChannel
     protected override void Destroy(ChatChannelCenterComponent self)
     {
         self.Channels.Clear();
+        // Mirrors the awake clear, so no session or channel entry outlives the component.
+        self.SessionRuntimeId_AccountId.Clear();
+        self.SessionRuntimeId_CharacterId.Clear();
+        self.ChannelId_Accounts.Clear();
+        self.List_PrivateChannelToReplace.Clear();
+        Fantasy.Log.Info("频道中心组件销毁");
     }
 }
 

@@ -3,12 +3,10 @@ using Fantasy.Entitas.Interface;
 
 namespace RALRITIA.Chat
 {
-    public sealed class ChatUnitSystem : AwakeSystem<ChatUnit, long>
+    public sealed class ChatUnitSystem : AwakeSystem<SocialUnit>
     {
-        protected override void Awake(ChatUnit self, long ownerId)
+        protected override void Awake(SocialUnit self)
         {
-            // ownerId is supplied when the ChatUnit is created and is stored unchanged.
-            self.OwnerId = ownerId;
         }
     }
 }

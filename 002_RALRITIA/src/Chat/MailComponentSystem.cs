@@ -1,3 +1,4 @@
+using Fantasy.Pool;
 using System.Linq;
 using Fantasy;
 using Fantasy.Async;
@@ -25,6 +26,7 @@ public class MailComponentDestroySystem : DestroySystem<MailComponent>
         }
         self.Mails.Clear();
         self.Timer.Clear();
+        Fantasy.Log.Info("角色邮件管理清理都做了什么？");
     }
 }
  

@@ -1,4 +1,6 @@
 #if Server
+using Fantasy.Pool;
+using Fantasy.Serialize;
 using System;
 using System.Collections.Generic;
 using Fantasy;
@@ -26,6 +28,15 @@ public class MailConversationDestroySystem : DestroySystem<MailConversation>
         self.FirstId = 0;
         self.SecondId = 0;
         self.Key = string.Empty;
+        // Both branches only log. The flag chooses the message, not any save.
+        if (!self.serializeOver) 
+        {
+            Fantasy.Log.Info("会话数据未完成序列化， 不进行保存操作");
+        }
+        else
+        {
+            Fantasy.Log.Info("会话数据完成序列化， 保存");
+        }
     }
 }
 
@@ -34,6 +45,9 @@ public class MailConversationDeserializeSystem : DeserializeSystem<MailConversat
     protected override void Deserialize(MailConversation self)
     {
         self.Key=$"{self.FirstId}-{self.SecondId}";
+        // A freshly deserialized conversation starts unmarked. Its destroy then takes the
+        // not-serialized branch until something sets the flag.
+        self.serializeOver = false;
     }
 }
 

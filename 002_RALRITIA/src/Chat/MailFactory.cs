@@ -17,7 +17,7 @@ public static class MailFactory
     {
         var mail = Entity.Create<Mail>(scene, isFromPool: true);
         mail.Content = content;
-        mail.State = MailState.NotReceived;
+        mail.State = MailState.NotClaimed;
         mail.CreateTime =TimeHelper.Now;
         if (items != null && items.Count > 0)
         {

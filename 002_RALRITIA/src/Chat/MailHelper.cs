@@ -10,7 +10,7 @@ public static class MailHelper
 {
     public static async FTask Send(Scene scene, MailBox mailBox)
     {
-        if (mailBox.BoxType == MailBoxType.MailNothing)
+        if (mailBox.BoxType == MailBoxType.None)
         {
             Log.Error("不支持的邮件类型");
             return;
@@ -18,9 +18,9 @@ public static class MailHelper
         
         switch (mailBox.BoxType)
         {
-            case MailBoxType.MailSingle:
+            case MailBoxType.Specify:
                 break;
-            case MailBoxType.MailMany:
+            case MailBoxType.All:
                 break;
         }
     }

@@ -1,3 +1,5 @@
+using Fantasy.Network.Interface;
+using Fantasy.Pool;
 #if Server
 using System;
 using System.Collections.Generic;
@@ -19,6 +21,8 @@ public class MailManageComponentDestroySystem : DestroySystem<MailManageComponen
             conversation.Dispose();
         }
         self.Conversations.Clear();
+        // Only logs. Nothing else is released when the manager is destroyed.
+        Fantasy.Log.Info("邮件管理清理都做了什么？");
     }
 }
 

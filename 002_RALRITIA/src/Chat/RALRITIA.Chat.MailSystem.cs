@@ -3,7 +3,6 @@ namespace RALRITIA.Chat
     using global::RALRITIA.Game;
     using Fantasy.Entitas;
     using Fantasy.Entitas.Interface;
-    using Fantasy.Platform.Net.Interface;
     public class MailDestroySystem : DestroySystem<global::RALRITIA.Chat.Mail>
     {
         protected override void Destroy(global::RALRITIA.Chat.Mail self)
@@ -14,12 +13,14 @@ namespace RALRITIA.Chat
             self.ExpireTime = 0;
             self.CreateTime = 0;
             self.State = global::RALRITIA.Chat.MailState.Unread;
-            self.MailType = global::RALRITIA.Chat.MailType.Private;
+            self.MailType = global::RALRITIA.Chat.MailType.User;
             foreach(var item in self.Items)
             {
                 item.Dispose();
             }
             self.Items.Clear();
+            // Logs type and content of each destroyed mail.
+            Fantasy.Log.Info($"邮件清理-邮件类型={self.MailType} 内容={self.Content}");
         }
     }
 }

@@ -97,7 +97,7 @@ public static class SocialSceneHelper
     /// <param name="targets"></param>
     public static void BroadcastAll(Scene scene,ChatMessageInfo message,HashSet<long> targets=null)
     {
-        var all = SceneConfigData.Instance.GetSceneBySceneType(SceneType.Chat);
+        var all = SceneConfigData.Instance.GetSceneBySceneType(SceneType.Gate);
         var res = new S2G_ChatMessage
         {
             Message = message

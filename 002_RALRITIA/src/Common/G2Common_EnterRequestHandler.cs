@@ -40,7 +40,7 @@ namespace RALRITIA.Common;
             var account = await gameAccountManageComponent.Online(request.AccountId, request.GateRouteId);
             if(account == null)
             {
-                response.ErrorCode = QUANOTIA.ErrorCode.ERR_AccountOnlineError;
+                response.ErrorCode = ErrorCode.ERR_AccountOnlineError;
                 return;
             }
             #endregion
@@ -55,7 +55,7 @@ namespace RALRITIA.Common;
             var account = await chatUnitManageComponent.Online(scene,request.AccountId, request.GateRouteId);
             if(account == null)
             {
-                response.ErrorCode = QUANOTIA.ErrorCode.ERR_AccountOnlineError;
+                response.ErrorCode = ErrorCode.ERR_AccountOnlineError;
                 return;
             }
             #endregion
@@ -70,7 +70,7 @@ namespace RALRITIA.Common;
             var account = await chatUnitManageComponent.Online( scene,request.AccountId, request.GateRouteId);
             if(account == null)
             {
-                response.ErrorCode = QUANOTIA.ErrorCode.ERR_AccountOnlineError;
+                response.ErrorCode = ErrorCode.ERR_AccountOnlineError;
                 return;
             }
             #endregion

@@ -12,14 +12,14 @@ public static class SceneConfigHelper
     public static SceneConfig GetConfigByRouteType(int routeType)
     {
         var st = SceneType.Game;
-        if(routeType == RouteType.Game)
+        if(routeType == RouteType.GameRoute)
         {
             st = SceneType.Game;
         }
-        else if(routeType == RouteType.Social)
+        else if(routeType == RouteType.SocialRoute)
         {
             st = SceneType.Social;
-        }else if(routeType == RouteType.Map)
+        }else if(routeType == RouteType.MapRoute)
         {
             st = SceneType.Map;
         }else if(routeType == 1001)

@@ -1,3 +1,4 @@
+using Fantasy.Pool;
 using Fantasy;
 using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
@@ -14,6 +15,7 @@ namespace RALRITIA.Game
         {
             self.ConfigId = default;
             self.Count = default;
+            Fantasy.Log.Info($"奖励物品清理---{self.ConfigId}");
         }
     }
 

@@ -1,3 +1,4 @@
+using Fantasy.Pool;
 using Fantasy;
 using Fantasy.Async;
 using Fantasy.Entitas;
@@ -18,6 +19,7 @@ namespace RALRITIA.Game
                 item.Dispose();
             }
             self.Items.Clear();
+            Fantasy.Log.Info("物品容器清理-- 都有哪些？");
         }
     }
 

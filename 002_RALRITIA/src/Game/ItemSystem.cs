@@ -1,3 +1,4 @@
+using Fantasy.Pool;
 using Fantasy;
 using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
@@ -18,6 +19,7 @@ namespace RALRITIA.Game
             self.ExpirationTime = 0;
             self.GetTime = 0;
             self.Abrasion = 0;
+            Fantasy.Log.Info($"角色物品删除--{self.ConfigId}");
         }
     }
 

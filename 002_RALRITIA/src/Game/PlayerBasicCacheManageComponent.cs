@@ -1,3 +1,6 @@
+using Fantasy;
+using Fantasy.Async;
+using RALRITIA.Common;
 using Fantasy.Entitas.Interface;
 
 namespace RALRITIA.Game
@@ -9,6 +12,7 @@ namespace RALRITIA.Game
             // Cleared on awake as well as on destroy, so the map starts empty every time the
             // component awakens.
             self.PlayerRuntimeIdAcount.Clear();
+
         }
     }
 
@@ -18,6 +22,13 @@ namespace RALRITIA.Game
         {
             self.PlayerRuntimeIdAcount.Clear();
             Fantasy.Log.Info("缓存组件销毁，正常");
+            // 释放
+            foreach (var (_, cache) in self.Players)
+            {
+                cache.Dispose();
+            }
+
+            self.Players.Clear();
         }
     }
 }

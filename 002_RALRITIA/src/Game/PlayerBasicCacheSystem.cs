@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fantasy;
 using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
@@ -17,6 +18,16 @@ namespace RALRITIA.Game
             self.Level = 0;
             self.Vip = 0;
             self.ExpirationTime = 0;
+            // 角色信息缓存： 通过角色runtimeId清理所拥有账户的id
+            PlayerBasicCacheManageComponent? component = self.Scene.GetComponent<PlayerBasicCacheManageComponent>();
+            // Null when the scene has no cache manager. Then there is no entry to remove.
+            if(component != null)
+            {
+               PlayerBasicCacheManageComponent playerBasicCacheManage = (component as PlayerBasicCacheManageComponent)!;
+                // Entries are keyed by the cache entity's runtime id.
+                playerBasicCacheManage.PlayerRuntimeIdAcount.Remove(self.RuntimeId);
+            }
+            Fantasy.Log.Info("玩家缓存信息销毁成功, 缓存字典已经正常移除");
         }
     }
 

@@ -14,6 +14,12 @@ namespace RALRITIA.Game
     {
         protected override void Awake(PlayerManageComponent self)
         {
+            // All four lookup maps are emptied together here and on destroy. PlayerDestroySystem
+            // removes single entries from the same four maps.
+            self.SceneRunTimeIdToPlayer.Clear();
+            self.PlayerIdToSceneRunTimeId.Clear();
+            self.PlayerAcountIdToSceneRunTimeId.Clear();
+            self.SessionRuntimeIdSceneRunTimeId.Clear();
         }
     }
 
@@ -27,6 +33,11 @@ namespace RALRITIA.Game
                 v.Dispose();
             }
             self.Players.Clear();
+            self.SceneRunTimeIdToPlayer.Clear();
+            self.PlayerIdToSceneRunTimeId.Clear();
+            self.PlayerAcountIdToSceneRunTimeId.Clear();
+            self.SessionRuntimeIdSceneRunTimeId.Clear();
+            Fantasy.Log.Info("游戏场景角色管理组件销毁成功，都清空了");
         }
     }
 

@@ -1,3 +1,4 @@
+using Fantasy.Pool;
 using Fantasy;
 using Fantasy.Async;
 using Fantasy.Entitas;
@@ -20,6 +21,22 @@ namespace RALRITIA.Game
             self.Country = string.Empty;
             self.Head = string.Empty;
             self.SessionRunTimeId = 0;
+            Fantasy.Log.Info($"清理角色--{self.NickName}");
+
+            PlayerManageComponent? component = self.Scene.GetComponent<PlayerManageComponent>();
+            // Without the manager on the scene, all four removals are skipped.
+            if (component != null)
+            {
+                PlayerManageComponent playerManage = (component as PlayerManageComponent)!;
+
+                // 移除字典记录
+                playerManage.SceneRunTimeIdToPlayer.Remove(self.RuntimeId);
+                // All four keys (runtime, unit, account and session runtime id) are removed
+                // together, so no map keeps pointing at this player.
+                playerManage.PlayerIdToSceneRunTimeId.Remove(self.Id);
+                playerManage.PlayerAcountIdToSceneRunTimeId.Remove(self.Id);
+                playerManage.SessionRuntimeIdSceneRunTimeId.Remove(self.SessionRunTimeId);
+            }
         }
     }
 

@@ -29,7 +29,7 @@ public static class CacheHandler
     /// </summary>
     /// <param name="id"></param>
     /// <returns></returns>
-    public static async FTask<List<RoleSimpleInfo>> GetPlayerBasicCacheInfos(Scene scene, List<long> id)
+    public static async FTask<List<RoleSimpleInfo>> GetPlayerBasicCacheInfos(this Scene scene, List<long> id)
     {
         var gameSceneConfig = SceneConfigHelper.GetConfig(4);
         var gameRouteId = gameSceneConfig.RouteId;
@@ -47,7 +47,7 @@ public static class CacheHandler
     /// </summary>
     /// <param name="id"></param>
     /// <returns></returns>
-    public static async FTask<RoleSimpleInfo> GetPlayerBasicCacheInfo(Scene scene, long id)
+    public static async FTask<RoleSimpleInfo> GetPlayerBasicCacheInfo(this Scene scene, long id)
     {
         var info = await GetPlayerBasicCacheInfos(scene, [id]);
         

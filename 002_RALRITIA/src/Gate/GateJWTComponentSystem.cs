@@ -11,11 +11,41 @@ public sealed class GateJWTComponentAwakeSystem : AwakeSystem<GateJWTComponent>
     protected override void Awake(GateJWTComponent self)
     {
         GateJWTComponentSystem.Awake(self);
+        // On failure, Awake logs and returns early. The component stays on the Gate scene.
+        if (!self.Initialize(NB_Client_OutsideCfg.Default.GateJwtKey))
+        {
+            Fantasy.Log.Error($"会话的jwt组件初始化失败!");
+            return;
+        }
+        Fantasy.Log.Info($"会话的jwt组件初始化成功");
     }
 }
 
 public static class GateJWTComponentSystem
 {
+    /// <summary>
+    /// Puts the public key (PKCS#1, base64) in place of the default one and runs Awake; false when the key can't be used.
+    /// </summary>
+    public static bool Initialize(this GateJWTComponent self, string key)
+    {
+        if (string.IsNullOrEmpty(key))
+        {
+            return false;
+        }
+
+        try
+        {
+            self.PublicKeyPem = key;
+            self.Awake();
+            return true;
+        }
+        catch (Exception e)
+        {
+            Log.Error($"{e}");
+            return false;
+        }
+    }
+
     public static void Awake(this GateJWTComponent self)
     {
         // 公钥

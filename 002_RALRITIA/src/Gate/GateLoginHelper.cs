@@ -25,7 +25,7 @@ public static class GateLoginHelper
         // --------与Game服务器连接-------
         {
             // 先进入   
-            var sceneConfig = Common.SceneConfigHelper.GetConfigByRouteType(Const.RouteType.GameType);
+            var sceneConfig = Common.SceneConfigHelper.GetConfigByRouteType(RouteType.GameRoute);
             var gameRouteId = sceneConfig.RouteId;
             var gameResponse = (G2Common_EnterResponse)await gateUnit.Scene.NetworkMessagingComponent.CallInnerRoute(gameRouteId,
                 new G2Common_EnterRequest
@@ -37,10 +37,10 @@ public static class GateLoginHelper
                 return gameResponse.ErrorCode; // 给session通知错误码
             }
 
-            componentSession.RemoveAddress(Const.RouteType.GameType);
-            componentSession.AddAddress(Const.RouteType.GameType, gameResponse.UnitRouteId);
+            componentSession.RemoveAddress(RouteType.GameRoute);
+            componentSession.AddAddress(RouteType.GameRoute, gameResponse.UnitRouteId);
 
-            gateUnit.AddAddress(Const.RouteType.GameType, gameResponse.UnitRouteId);
+            gateUnit.AddAddress(RouteType.GameRoute, gameResponse.UnitRouteId);
             gateUnit.AddAddress(sceneConfig.SceneType, gameRouteId);
         }
 

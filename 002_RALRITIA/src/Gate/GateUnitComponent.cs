@@ -1,3 +1,7 @@
+using Fantasy.Entitas;
+using Fantasy.Helper;
+using Fantasy.Pool;
+using System.Security.Cryptography;
 using Fantasy;
 using Fantasy.Async;
 using Fantasy.Entitas.Interface;
@@ -81,6 +85,9 @@ public class GateUnitSessionComponentSystem : DestroySystem<GateUnitSessionCompo
         }
 
         self.AccountID = 0;
+        Fantasy.Log.Info($"网关会话超时销毁");
+
+        // 网关单位是角色登录后才创建的，会话连接销毁，网关单位必定关闭， 因为这个是父节点和子节点的关系
     }
 }
 
@@ -92,5 +99,6 @@ public class GateUnitDestroySystem : DestroySystem<GateUnit>
         self.Region = 0;
         self.SceneRoutes.Clear();
         self.RoomCode = string.Empty;
+        Fantasy.Log.Info("网关单位销毁完成");
     }
 }

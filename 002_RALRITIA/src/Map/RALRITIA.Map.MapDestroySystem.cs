@@ -1,3 +1,6 @@
+using Fantasy.Entitas;
+using Fantasy.Entitas.Interface;
+using Fantasy.Pool;
 namespace RALRITIA.Map
 {
     using global::RALRITIA.Map;
@@ -8,6 +11,14 @@ namespace RALRITIA.Map
         {
             self.MapId = 0;
             self.Units.Clear();
+            self.RoomInfoDcit.Clear();
+            self.PictureInfoDict.Clear();
+            self.MonitorTypeDict.Clear();
+            // Strings are reset to empty rather than null, so they stay non-null after destroy.
+            self.JsonFileName = "";
+            self.Name = "";
+
+            Fantasy.Log.Info("地图数据清理--ok");
         }
     }
 }

@@ -1,3 +1,5 @@
+using Fantasy.Entitas;
+using Fantasy.Entitas.Interface;
 namespace RALRITIA.Map
 {
     using global::RALRITIA.Map;
@@ -15,6 +17,9 @@ namespace RALRITIA.Map
                 map.Dispose();
             }
             self.Maps.Clear();
+            // Emptied on destroy, matching the clear done on awake.
+            self.MapIdMap.Clear();
+            Fantasy.Log.Info("地图库清空---");
         }
     }
 }

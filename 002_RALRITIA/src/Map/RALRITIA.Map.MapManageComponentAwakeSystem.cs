@@ -1,7 +1,8 @@
+using Fantasy.Entitas;
+using Fantasy.Entitas.Interface;
 namespace RALRITIA.Map
 {
     using global::RALRITIA.Map;
-    using MongoDB.Driver;
     using Fantasy.Entitas.Interface;   
     public class MapManageComponentAwakeSystem : AwakeSystem<global::RALRITIA.Map.MapManageComponent>
     {
@@ -15,7 +16,8 @@ namespace RALRITIA.Map
                     self.Add(map);
                 }
             }
-           
+            // Cleared on awake, so MapIdMap starts empty each time the component starts.
+            self.MapIdMap.Clear();
         }
     }
 }

@@ -6,7 +6,6 @@ namespace RALRITIA.Map
     using Fantasy.Entitas;
     using Fantasy.Event;
     using System.Collections.Generic;
-    using global::RALRITIA.Core;
     public static class MapManageComponentSystem
     {
         public static void Add(this MapManageComponent self, Map map)

@@ -1,7 +1,9 @@
+using System.Numerics;
+using Fantasy.Entitas;
+using Fantasy.Entitas.Interface;
 namespace RALRITIA.Map
 {
     using global::RALRITIA.Map;
-    using MongoDB.Driver;
     using Fantasy.Entitas.Interface;
     public class MapRoomDestroySystem : DestroySystem<global::RALRITIA.Map.MapRoom>
     {
@@ -12,6 +14,12 @@ namespace RALRITIA.Map
             self.CreateTime = 0;
             self.Owner = 0;
             self.Units.Clear();
+            // The null check lets a repeated destroy pass. The field is nulled after clearing.
+            if (self.MapMonitorDict != null)
+            {
+                self.MapMonitorDict.Clear();
+                self.MapMonitorDict = null;
+            }
         }
     }
 }

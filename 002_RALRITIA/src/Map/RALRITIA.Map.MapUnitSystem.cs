@@ -6,7 +6,6 @@ namespace RALRITIA.Map
     using Fantasy.Entitas;
     using Fantasy.Entitas.Interface;
     using Fantasy.Event;
-    using global::RALRITIA.Core;
     using System.Collections.Generic;
 
     public static  class MapUnitSystem

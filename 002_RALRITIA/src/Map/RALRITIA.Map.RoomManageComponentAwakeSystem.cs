@@ -1,3 +1,5 @@
+using Fantasy.Entitas;
+using Fantasy.Entitas.Interface;
 namespace RALRITIA.Map
 {
     using global::RALRITIA.Map;
@@ -10,6 +12,9 @@ namespace RALRITIA.Map
             {
                 self.FreeIds.Enqueue(i, i);
             }
+            // Both room lookups start empty on awake. The destroy system clears them again.
+            self.RoomInfo.Clear();
+            self.CodeMap.Clear();
         }
     }
 }

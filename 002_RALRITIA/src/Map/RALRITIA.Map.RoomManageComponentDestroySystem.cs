@@ -1,3 +1,5 @@
+using Fantasy.Entitas;
+using Fantasy.Entitas.Interface;
 namespace RALRITIA.Map
 {
     using global::RALRITIA.Map;
@@ -11,6 +13,10 @@ namespace RALRITIA.Map
                 map.Dispose();
             }
             self.Rooms.Clear();
+            // RoomInfo and CodeMap are cleared together, so neither keeps entries the other lost.
+            self.RoomInfo.Clear();
+            self.CodeMap.Clear();
+            Fantasy.Log.Info("地图房间管理组件销毁、 数据清空＝＝");
         }
     }
 }

@@ -59,4 +59,7 @@ public class MailConversation : Entity
      
      [BsonIgnore]
     public long NeedSaveTime = 0;
+
+    [BsonIgnore]
+    public bool serializeOver;
 }

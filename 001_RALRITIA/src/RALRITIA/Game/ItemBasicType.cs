@@ -6,5 +6,6 @@ namespace RALRITIA.Game
         Currency = 1, // 货币
         Item = 2, // 道具
         Fish = 3, // 鱼
+        FishingGear = 4, // 渔具
     }
 }

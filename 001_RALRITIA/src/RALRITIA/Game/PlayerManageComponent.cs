@@ -12,4 +12,8 @@ public sealed class PlayerManageComponent : Entity
     /// 已登录的玩家
     /// </summary>
     public readonly Dictionary<long, Player> Players = new Dictionary<long, Player>();
+    public readonly Dictionary<long, Player> SceneRunTimeIdToPlayer = new Dictionary<long, Player>();
+    public readonly Dictionary<long, long> PlayerIdToSceneRunTimeId = new Dictionary<long, long>();
+    public readonly Dictionary<long, long> PlayerAcountIdToSceneRunTimeId = new Dictionary<long, long>();
+    public readonly Dictionary<long, long> SessionRuntimeIdSceneRunTimeId = new Dictionary<long, long>();
 }

@@ -9,4 +9,5 @@ public class MapManageComponent : Entity
     /// Keyed by long while Map.MapId is an int.
     /// </summary>
     public readonly Dictionary<long, Map> Maps = new Dictionary<long, Map>();
+    public readonly Dictionary<long, long> MapIdMap = new Dictionary<long, long>();
 }

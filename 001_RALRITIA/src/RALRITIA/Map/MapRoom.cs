@@ -15,4 +15,5 @@ public class MapRoom : Entity
     public long                         CreateTime;
     public Dictionary<long, MapUnit> Units     = new Dictionary<long, MapUnit>();
     public int Map;
+    public Dictionary<long, long> MapMonitorDict = new Dictionary<long, long>();
 }

@@ -12,4 +12,6 @@ public class RoomManageComponent : Entity
     public readonly PriorityQueue<int, int> FreeIds = new PriorityQueue<int, int>();
     public readonly HashSet<int> InUseID = new HashSet<int>();
     public string TestRoomCode;
+    public readonly Dictionary<int, MapRoom> RoomInfo = new Dictionary<int, MapRoom>();
+    public readonly Dictionary<string, int> CodeMap = new Dictionary<string, int>();
 }

@@ -6,7 +6,6 @@ using Fantasy.Network.Interface;
 using Fantasy.Platform.Net;
 using RALRITIA.Authentication;
 using RALRITIA.Authentication.Jwt;
-using QUANOTIA;
 
 namespace RALRITIA.Authentication.Handler;
 

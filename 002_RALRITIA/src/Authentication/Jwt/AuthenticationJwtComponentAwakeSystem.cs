@@ -1,3 +1,5 @@
+using Fantasy;
+using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
 
 namespace RALRITIA.Authentication.Jwt
@@ -11,6 +13,7 @@ namespace RALRITIA.Authentication.Jwt
             {
                 Fantasy.Log.Error($"生成认证中心的认证内部秘钥失败!");
             }
+            AuthenticationJwtComponentSystem.Awake(self);
         }
     }
 }

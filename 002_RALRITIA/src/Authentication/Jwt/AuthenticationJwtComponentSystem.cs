@@ -10,6 +10,29 @@ namespace RALRITIA.Authentication.Jwt;
 
     public static class AuthenticationJwtComponentSystem
     {
+        /// <summary>
+        /// Puts the private key (PKCS#1, base64) in place of the default one and runs Awake; false when the key can't be used.
+        /// </summary>
+        public static bool Initialize(this AuthenticationJwtComponent self, string key)
+        {
+            if (string.IsNullOrEmpty(key))
+            {
+                return false;
+            }
+
+            try
+            {
+                self.PrivateKeyPem = key;
+                self.Awake();
+                return true;
+            }
+            catch (Exception e)
+            {
+                Log.Error($"{e}");
+                return false;
+            }
+        }
+
         public static void Awake(this AuthenticationJwtComponent self)
         {
             var rsa = RSA.Create();

@@ -33,6 +33,32 @@ namespace Fantasy.Generated
         private Func<Session,Fantasy.Entitas.Entity,uint,object,FTask> routeMessage_C2S_DeleteMailRequestHandler;
         private Func<Session,Fantasy.Entitas.Entity,uint,object,FTask> routeMessage_C2S_GetConversationsRequestHandler;
         private Func<Session,Fantasy.Entitas.Entity,uint,object,FTask> routeMessage_C2S_SendMailRequestHandler;
+        public Hotfix_MessageHandlerResolverRegistrar()
+        {
+            message_C2A_LoginRequestHandler = new RALRITIA.Authentication.Handler.C2A_LoginRequestHandler().Handle;
+            message_C2G_EnterMapRequestHandler = new RALRITIA.Gate.C2G_EnterMapRequestHandler().Handle;
+            message_C2G_ExitRoomRequestHandler = new RALRITIA.Gate.C2G_ExitRoomRequestHandler().Handle;
+            message_C2G_LoginRequestHandler = new RALRITIA.Gate.C2G_LoginRequestHandler().Handle;
+            routeMessage_G2Common_EnterRequestHandler = new RALRITIA.Common.G2Common_EnterRequestHandler().Handle;
+            routeMessage_G2Common_ExitRequestHandler = new RALRITIA.Common.G2Common_ExitRequestHandler().Handle;
+            routeMessage_S2G_GetPlayerBasicInfoRequestHandler = new RALRITIA.Game.S2G_GetPlayerBasicInfoRequestHandler().Handle;
+            routeMessage_C2Game_GetItemsRequestHandler = new RALRITIA.Game.C2Game_GetItemsRequestHandler().Handle;
+            routeMessage_C2Game_GetRoleInfoRequestHandler = new RALRITIA.Game.C2Game_GetRoleInfoRequestHandler().Handle;
+            routeMessage_S2G_ChatMessageHandler = new RALRITIA.Gate.S2G_ChatMessageHandler().Handle;
+            routeMessage_C2Map_CreateRoomRequestHandler = new RALRITIA.Map.C2Map_CreateRoomRequestHandler().Handle;
+            routeMessage_C2Map_LookHandler = new RALRITIA.Map.C2Map_LookHandler().Handle;
+            routeMessage_C2Map_MoveHandler = new RALRITIA.Map.C2Map_MoveHandler().Handle;
+            routeMessage_C2Map_RolePropertyChangeHandler = new RALRITIA.Map.C2Map_RolePropertyChangeHandler().Handle;
+            routeMessage_G2Map_EnterMapRequestHandler = new RALRITIA.Map.Inner.G2Map_EnterMapRequestHandler().Handle;
+            routeMessage_G2Map_ExitRoomRequestHandler = new RALRITIA.Map.Inner.G2Map_ExitRoomRequestHandler().Handle;
+            routeMessage_C2S_CreateChannelRequestHandler = new RALRITIA.Chat.C2S_CreateChannelRequestHandler().Handle;
+            routeMessage_C2S_JoinChannelRequestHandler = new RALRITIA.Chat.C2S_JoinChannelRequestHandler().Handle;
+            routeMessage_C2S_SendMessageRequestHandler = new RALRITIA.Chat.C2S_SendMessageRequestHandler().Handle;
+            routeMessage_C2S_DeleteMailRequestHandler = new RALRITIA.Chat.C2S_DeleteMailRequestHandler().Handle;
+            routeMessage_C2S_GetConversationsRequestHandler = new RALRITIA.Chat.C2S_GetConversationsRequestHandler().Handle;
+            routeMessage_C2S_SendMailRequestHandler = new RALRITIA.Chat.C2S_SendMailRequestHandler().Handle;
+        }
+
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public int GetMessageHandlerCount()
         {

@@ -3,7 +3,7 @@ using Fantasy.Entitas.Interface;
 
 namespace RALRITIA.Authentication
 {
-    public sealed class AccountCacheInfoTimeOutDestroySystem : DestroySystem<AccountCacheInfo>
+    public sealed class AccountCacheInfoDestroySystem : DestroySystem<AccountCacheInfo>
     {
         /// <summary>
         /// Only logs. This hook releases nothing held by AccountCacheInfo.
