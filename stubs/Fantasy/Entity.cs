@@ -14,6 +14,7 @@ namespace Fantasy.Entitas
         [BsonIgnore] public Entity Parent { get; private set; }
         [BsonIgnore] public bool IsDisposed => RuntimeId == 0;
         private Dictionary<Type, Entity> _components;
+        private bool _isDisposing;
 
         public static T Create<T>(Scene scene, bool isFromPool = false, bool isRunEvent = true) where T : Entity, new()
         {
@@ -106,11 +107,12 @@ namespace Fantasy.Entitas
 
         public virtual void Dispose()
         {
-            if (IsDisposed)
+            if (IsDisposed || _isDisposing)
             {
                 return;
             }
 
+            _isDisposing = true;
             if (_components != null)
             {
                 foreach (var component in _components.Values.ToArray())
@@ -130,6 +132,7 @@ namespace Fantasy.Entitas
             Scene?.Entities.Remove(RuntimeId);
             RuntimeId = 0;
             Parent = null;
+            _isDisposing = false;
         }
     }
 

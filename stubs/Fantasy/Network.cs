@@ -205,6 +205,7 @@ namespace Fantasy.Network
         public static byte[] Encode(IMessage message, uint rpcId)
         {
             using var body = new MemoryStream();
+            body.SetLength(12);
             body.Position = 12;
             ProtoBuf.Serializer.NonGeneric.Serialize(body, message);
             var frame = body.ToArray();

@@ -49,21 +49,21 @@ namespace Fantasy.Platform.Net
     {
         public static MachineConfigData Instance { get; internal set; }
         internal List<MachineConfig> List;
-        public MachineConfig Get(uint id) => List.First(c => c.Id == id);
+        public MachineConfig Get(uint id) => List.FirstOrDefault(c => c.Id == id);
     }
 
     public sealed class ProcessConfigData
     {
         public static ProcessConfigData Instance { get; internal set; }
         internal List<ProcessConfig> List;
-        public ProcessConfig Get(uint id) => List.First(c => c.Id == id);
+        public ProcessConfig Get(uint id) => List.FirstOrDefault(c => c.Id == id);
     }
 
     public sealed class SceneConfigData
     {
         public static SceneConfigData Instance { get; internal set; }
         internal List<SceneConfig> List;
-        public SceneConfig Get(uint id) => List.First(c => c.Id == id);
+        public SceneConfig Get(uint id) => List.FirstOrDefault(c => c.Id == id);
         public List<SceneConfig> GetSceneBySceneType(int sceneType) => List.Where(c => c.SceneType == sceneType).ToList();
     }
 
@@ -119,6 +119,8 @@ namespace Fantasy.Platform.Net
             var app = builder.Build();
             app.MapControllers();
             app.Urls.Add($"http://{address}:{port}");
+            // The host takes Ctrl+C and SIGTERM; when it stops, so does the server.
+            app.Lifetime.ApplicationStopped.Register(() => Stopped.TrySetResult(true));
             await app.StartAsync();
         }
     }

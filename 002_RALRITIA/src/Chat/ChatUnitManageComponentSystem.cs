@@ -1,6 +1,7 @@
 using Fantasy;
 using Fantasy.Async;
 using Fantasy.Entitas;
+using RALRITIA.Game;
 
 #pragma warning disable CS8603
 #pragma warning disable CS8602
@@ -43,6 +44,7 @@ public static class ChatUnitManageComponentSystem
         {
             await account.TryComponent<MailComponent>();
             account.GateRouteId = gateRouteId;
+            account.Role = await scene.GetPlayerBasicCacheInfo(accountId);
         }
         await FTask.CompletedTask;
         return account;

@@ -1,6 +1,7 @@
+#if Server
 using Fantasy.Network.Interface;
 using Fantasy.Pool;
-#if Server
+using Fantasy.Helper;
 using System;
 using System.Collections.Generic;
 using Fantasy;
@@ -12,6 +13,15 @@ using RALRITIA.Game;
 
 namespace RALRITIA.Chat;
 
+public class MailManageComponentAwakeSystem : AwakeSystem<MailManageComponent>
+{
+    protected override void Awake(MailManageComponent self)
+    {
+        // 每隔 ChatDataAutoSaveTime 保存到时的会话
+        self.TimerId = self.Scene.TimerComponent.Net.RepeatedTimer(AppConfig.ChatDataAutoSaveTime, () => self.SaveConversations().Coroutine());
+    }
+}
+
 public class MailManageComponentDestroySystem : DestroySystem<MailManageComponent>
 {
     protected override void Destroy(MailManageComponent self)
@@ -21,6 +31,7 @@ public class MailManageComponentDestroySystem : DestroySystem<MailManageComponen
             conversation.Dispose();
         }
         self.Conversations.Clear();
+        self.Scene.TimerComponent.Net.Remove(ref self.TimerId);
         // Only logs. Nothing else is released when the manager is destroyed.
         Fantasy.Log.Info("邮件管理清理都做了什么？");
     }
@@ -29,6 +40,20 @@ public class MailManageComponentDestroySystem : DestroySystem<MailManageComponen
 
 public static class MailManageComponentSystem
 {
+    //保存 NeedSaveTime 已到的会话
+    public static async FTask SaveConversations(this MailManageComponent self)
+    {
+        var now = TimeHelper.Now;
+        foreach (var conversation in self.Conversations.Values.ToList())
+        {
+            if (conversation.NeedSave && conversation.NeedSaveTime <= now)
+            {
+                conversation.NeedSave = false;
+                await conversation.Save();
+            }
+        }
+    }
+
     //删除
     public static async FTask DeleteConversation(this MailManageComponent self,long selfId, long otherId)
     {

@@ -51,8 +51,7 @@ namespace RALRITIA.Game
             var account = scene.GetComponent<PlayerManageComponent>().Get(accountId);
             if (account != null)
             {
-                await FTask.Delay(timeOut);
-                await account.Disconnect();
+                account.SetTimeout(timeOut, account.Disconnect);
             }
         }
 

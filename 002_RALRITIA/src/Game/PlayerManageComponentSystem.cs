@@ -91,6 +91,7 @@ namespace RALRITIA.Game
                     return null;
                 }
             }
+            account.SessionRunTimeId = gateRouteId;
             account.SetTestData();
             await account.Save();
 

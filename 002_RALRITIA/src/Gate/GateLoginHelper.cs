@@ -15,7 +15,9 @@ public static class GateLoginHelper
     public static async FTask<uint> Online(GateUnit gateUnit)
     {
         Session session = gateUnit.Session;
-        var sessionComponent = gateUnit.AddComponent<GateUnitSessionComponent>();
+        var sessionComponent = session.AddComponent<GateUnitSessionComponent>();
+        sessionComponent.AccountID = gateUnit.AccountID;
+        sessionComponent.SessionId = session.RuntimeId;
         var componentSession = session.GetComponent<RouteComponent>();
         if (componentSession == null)
         {
@@ -42,6 +44,12 @@ public static class GateLoginHelper
 
             gateUnit.AddAddress(RouteType.GameRoute, gameResponse.UnitRouteId);
             gateUnit.AddAddress(sceneConfig.SceneType, gameRouteId);
+        }
+
+        var socialErrorCode = await gateUnit.Online(RouteType.SocialRoute);
+        if (socialErrorCode != ErrorCode.Success)
+        {
+            return socialErrorCode;
         }
 
         return ErrorCode.Success;

@@ -16,4 +16,8 @@ public class MailManageComponent : Entity
     /// 缓存下玩家信息, 人多的时候满足GC条件了, 对象池
     /// </summary>
     public HashSet<long> CacheRoleIds = new HashSet<long>();
+    /// <summary>
+    /// 定时保存会话的计时器
+    /// </summary>
+    public long TimerId;
 }

@@ -8,6 +8,19 @@ namespace RALRITIA.Map.Inner
     {
         protected override async FTask Run(Fantasy.Scene entity, Fantasy.G2Map_ExitRoomRequest request, Fantasy.Map2G_ExiRoomResponse response, System.Action reply)
         {
+            var roomMgr = entity.GetComponent<RoomManageComponent>();
+            var mapUnit = entity.GetComponent<MapUnitManageComponent>()?.Get(request.AccountId);
+            RoomHelper.ParseCode(request.RoomCode, out uint serviceId, out int roomId);
+            MapRoom room = roomMgr?.Get(roomId);
+            if (room == null || mapUnit == null || mapUnit.RoomId != roomId)
+            {
+                response.ErrorCode = ErrorCode.MapRoomIdError;
+                return;
+            }
+
+            await room.Exit(request.AccountId);
+            roomMgr.Check(roomId);
+            mapUnit.RoomId = 0;
         }
     }
 }
