@@ -57,6 +57,14 @@ public class GateGameTests
         }
     }
 
+    [Fact]
+    public async Task RoutedRequestWithoutAnAddressAnswersAnErrorCode()
+    {
+        using var gate = await TestClient.Connect(ServerFixture.GatePort);
+        var response = await gate.Call<Game2C_GetItemsResponse>(new C2Game_GetItemsRequest());
+        Assert.Equal(Fantasy.Network.Interface.InnerErrorCode.ErrNotFoundRoute, response.ErrorCode);
+    }
+
     private static async Task<Game2C_GetItemsResponse> Items(TestClient client) =>
         await client.Call<Game2C_GetItemsResponse>(new C2Game_GetItemsRequest());
 

@@ -95,21 +95,27 @@ namespace Fantasy.DataStructure.Collection
 {
     public class OneToManyList<TKey, TValue> : Dictionary<TKey, List<TValue>>
     {
-        public void Add(TKey key, TValue value)
+        public void Add(TKey key, TValue value) => this.AddValue(key, value);
+        public void RemoveValue(TKey key, TValue value) => this.RemoveValueOf(key, value);
+    }
+
+    internal static class OneToManyExtensions
+    {
+        internal static void AddValue<TKey, TValue>(this IDictionary<TKey, List<TValue>> self, TKey key, TValue value)
         {
-            if (!TryGetValue(key, out var list))
+            if (!self.TryGetValue(key, out var list))
             {
-                this[key] = list = new List<TValue>();
+                self[key] = list = new List<TValue>();
             }
 
             list.Add(value);
         }
 
-        public void RemoveValue(TKey key, TValue value)
+        internal static void RemoveValueOf<TKey, TValue>(this IDictionary<TKey, List<TValue>> self, TKey key, TValue value)
         {
-            if (TryGetValue(key, out var list) && list.Remove(value) && list.Count == 0)
+            if (self.TryGetValue(key, out var list) && list.Remove(value) && list.Count == 0)
             {
-                Remove(key);
+                self.Remove(key);
             }
         }
     }
@@ -119,23 +125,8 @@ namespace Fantasy.DataStructure.Collection
     /// <summary>Lists of values under keys kept in key order.</summary>
     public class SortedOneToManyListPool<TKey, TValue> : SortedDictionary<TKey, List<TValue>>
     {
-        public void Add(TKey key, TValue value)
-        {
-            if (!TryGetValue(key, out var list))
-            {
-                this[key] = list = new List<TValue>();
-            }
-
-            list.Add(value);
-        }
-
-        public void RemoveValue(TKey key, TValue value)
-        {
-            if (TryGetValue(key, out var list) && list.Remove(value) && list.Count == 0)
-            {
-                Remove(key);
-            }
-        }
+        public void Add(TKey key, TValue value) => this.AddValue(key, value);
+        public void RemoveValue(TKey key, TValue value) => this.RemoveValueOf(key, value);
 
         public (TKey, List<TValue>) First()
         {
