@@ -120,7 +120,7 @@ namespace Fantasy.Platform.Net
             app.MapControllers();
             app.Urls.Add($"http://{address}:{port}");
             // The host takes Ctrl+C and SIGTERM; when it stops, so does the server.
-            app.Lifetime.ApplicationStopped.Register(() => Stopped.TrySetResult(true));
+            app.Lifetime.ApplicationStopping.Register(() => Stopped.TrySetResult(true));
             await app.StartAsync();
         }
     }
