@@ -10,7 +10,6 @@ namespace Fantasy.Async
         internal readonly Task Task;
         public FTask(Task task) { Task = task; }
         public static FTask CompletedTask => new FTask(System.Threading.Tasks.Task.CompletedTask);
-        public static async FTask Delay(long milliseconds) => await System.Threading.Tasks.Task.Delay((int)milliseconds);
         public TaskAwaiter GetAwaiter() => Task.GetAwaiter();
 
         public void Coroutine()
@@ -24,7 +23,6 @@ namespace Fantasy.Async
     {
         internal readonly Task<T> Task;
         public FTask(Task<T> task) { Task = task; }
-        public static FTask<T> FromResult(T result) => new FTask<T>(System.Threading.Tasks.Task.FromResult(result));
         public TaskAwaiter<T> GetAwaiter() => Task.GetAwaiter();
         public void Coroutine() => new FTask(Task).Coroutine();
     }

@@ -45,11 +45,9 @@ namespace Fantasy.Database
             return collection;
         }
 
-        private IEnumerable<T> All<T>(Expression<Func<T, bool>> filter, bool isDeserialize = false) where T : Entity
+        private IEnumerable<T> All<T>(Expression<Func<T, bool>> filter) where T : Entity
         {
-            var predicate = filter.Compile();
-            return Collection(typeof(T)).Values.ToList().Select(d => BsonSerializer.Deserialize<T>(d)).Where(predicate)
-                .Select(e => { if (isDeserialize) e.Deserialize(_scene); return e; });
+            return Collection(typeof(T)).Values.ToList().Select(d => BsonSerializer.Deserialize<T>(d)).Where(filter.Compile());
         }
 
         public async FTask<T> First<T>(Expression<Func<T, bool>> filter) where T : Entity => All(filter).FirstOrDefault();
@@ -83,8 +81,10 @@ namespace Fantasy.Database
             Expression<Func<T, object>> orderByExpression, bool isAsc = true, bool isDeserialize = false) where T : Entity
         {
             var order = orderByExpression.Compile();
-            var sorted = isAsc ? All(filter, isDeserialize).OrderBy(order) : All(filter, isDeserialize).OrderByDescending(order);
-            return sorted.Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList();
+            var sorted = isAsc ? All(filter).OrderBy(order) : All(filter).OrderByDescending(order);
+            var page = sorted.Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList();
+            if (isDeserialize) page.ForEach(e => e.Deserialize(_scene));
+            return page;
         }
     }
 }

@@ -35,25 +35,8 @@ namespace Fantasy.Network.Interface
         public async FTask Handle(Session session, uint rpcId, uint protocolCode, object message)
         {
             var response = session.Scene.MessagePoolComponent.Rent<TResponse>();
-            var replied = false;
-            void Reply()
-            {
-                if (replied) return;
-                replied = true;
-                if (!session.IsDisposed) session.Send(response, rpcId);
-            }
-
-            try
-            {
-                await Run(session, (TRequest)message, response, Reply);
-            }
-            catch (Exception e)
-            {
-                Log.Error($"{GetType().Name}: {e}");
-                response.ErrorCode = InnerErrorCode.ErrRpcFail;
-            }
-
-            Reply();
+            await Rpc.Serve(response, reply => Run(session, (TRequest)message, response, reply),
+                () => { if (!session.IsDisposed) session.Send(response, rpcId); }, GetType().Name);
         }
 
         protected abstract FTask Run(Session session, TRequest request, TResponse response, Action reply);
@@ -66,26 +49,14 @@ namespace Fantasy.Network.Interface
         public async FTask Handle(Session session, Entity entity, uint rpcId, object message)
         {
             var response = entity.Scene.MessagePoolComponent.Rent<TRouteResponse>();
-            var replied = false;
-            void Reply()
+            if (entity is not TEntity target)
             {
-                if (replied) return;
-                replied = true;
+                response.ErrorCode = InnerErrorCode.ErrNotFoundRoute;
                 session.Send(response, rpcId);
+                return;
             }
 
-            try
-            {
-                if (entity is TEntity target) await Run(target, (TRouteRequest)message, response, Reply);
-                else response.ErrorCode = InnerErrorCode.ErrNotFoundRoute;
-            }
-            catch (Exception e)
-            {
-                Log.Error($"{GetType().Name}: {e}");
-                response.ErrorCode = InnerErrorCode.ErrRpcFail;
-            }
-
-            Reply();
+            await Rpc.Serve(response, reply => Run(target, (TRouteRequest)message, response, reply), () => session.Send(response, rpcId), GetType().Name);
         }
 
         protected abstract FTask Run(TEntity entity, TRouteRequest request, TRouteResponse response, Action reply);
@@ -107,6 +78,33 @@ namespace Fantasy.Network.Interface
         }
 
         protected abstract FTask Run(TEntity entity, TMessage message);
+    }
+
+    internal static class Rpc
+    {
+        /// <summary>Runs a request handler and sends its response once: when it calls reply, or when it ends or throws (then with an error code).</summary>
+        internal static async FTask Serve(IResponse response, Func<Action, FTask> run, Action send, string handler)
+        {
+            var replied = false;
+            void Reply()
+            {
+                if (replied) return;
+                replied = true;
+                send();
+            }
+
+            try
+            {
+                await run(Reply);
+            }
+            catch (Exception e)
+            {
+                Log.Error($"{handler}: {e}");
+                response.ErrorCode = InnerErrorCode.ErrRpcFail;
+            }
+
+            Reply();
+        }
     }
 
     /// <summary>The error codes the stand-in itself answers with.</summary>
@@ -191,9 +189,6 @@ namespace Fantasy.Network
     /// <summary>Inner routes, in this process: a scene's RouteId, an entity's RuntimeId or a Gate session's RuntimeId.</summary>
     public sealed class NetworkMessagingComponent
     {
-        private readonly Scene _scene;
-        internal NetworkMessagingComponent(Scene scene) { _scene = scene; }
-
         public FTask<IResponse> CallInnerRoute(long routeId, IRouteMessage request) => MessageDispatcher.Route(routeId, request);
 
         public void SendInnerRoute<T>(long routeId, T message) where T : IMessage => MessageDispatcher.Route(routeId, message).Coroutine();

@@ -35,7 +35,7 @@ namespace Fantasy.Platform.Net
         public long RouteId => Id;
     }
 
-    public sealed class FantasyConfig
+    internal sealed class FantasyConfig
     {
         public List<MachineConfig> Machines { get; set; }
         public List<ProcessConfig> Processes { get; set; }

@@ -17,7 +17,7 @@ namespace Fantasy
         [BsonIgnore] public int SceneType { get; private set; }
         [BsonIgnore] public uint SceneConfigId { get; private set; }
         [BsonIgnore] public World World { get; private set; }
-        [BsonIgnore] public SceneConfig SceneConfig { get; private set; }
+        [BsonIgnore] internal SceneConfig SceneConfig { get; private set; }
         [BsonIgnore] public override long RouteId => SceneConfig.RouteId;
         [BsonIgnore] public TimerComponent TimerComponent { get; } = new TimerComponent();
         [BsonIgnore] public CoroutineLockComponent CoroutineLockComponent { get; } = new CoroutineLockComponent();
@@ -26,12 +26,12 @@ namespace Fantasy
 
         internal static async FTask<Scene> Create(SceneConfig config, uint world)
         {
-            var scene = new Scene { Id = config.Id, SceneType = config.SceneType, SceneConfigId = config.Id, SceneConfig = config, World = new World(world) };
-            scene.World.Database = new MemoryDatabase(scene, world);
+            var scene = new Scene { Id = config.Id, SceneType = config.SceneType, SceneConfigId = config.Id, SceneConfig = config };
+            scene.World = new World { Database = new MemoryDatabase(scene, world) };
             scene.Scene = scene;
             scene.Attach(scene);
             scene.MessagePoolComponent = new MessagePoolComponent(scene);
-            scene.NetworkMessagingComponent = new NetworkMessagingComponent(scene);
+            scene.NetworkMessagingComponent = new NetworkMessagingComponent();
             Scenes[config.RouteId] = scene;
             await Event.EventSystems.PublishAsync(new Event.OnCreateScene(scene));
             return scene;
@@ -42,9 +42,7 @@ namespace Fantasy
 
     public sealed class World
     {
-        public readonly uint Id;
-        public IDatabase Database { get; internal set; }
-        internal World(uint id) { Id = id; }
+        public IDatabase Database { get; internal init; }
     }
 }
 
