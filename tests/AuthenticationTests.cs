@@ -29,10 +29,15 @@ public class AuthenticationTests
     public async Task ExistingAccountLogsInAgainAsTheSameAccount()
     {
         var name = ServerFixture.NewName("again");
-        var first = ServerFixture.Payload((await Login(name, name)).ToKen)["aId"];
-        var second = await Login(name, name);
+        var first = await Login(name, "secret");
+        Assert.Equal(ErrorCode.Success, first.ErrorCode);
+        var second = await Login(name, "secret");
         Assert.Equal(ErrorCode.Success, second.ErrorCode);
-        Assert.Equal(first, ServerFixture.Payload(second.ToKen)["aId"]);
+        Assert.Equal(ServerFixture.Payload(first.ToKen)["aId"], ServerFixture.Payload(second.ToKen)["aId"]);
+        Assert.Equal(ErrorCode.ErrAccountOrPass, (await Login(name, name)).ErrorCode);
+        var stored = await ServerFixture.OnLogicAsync(() =>
+            ServerFixture.Scene(SceneType.Authentication).World.Database.First<RALRITIA.Account>(a => a.Username == name));
+        Assert.DoesNotContain("secret", stored.Password);
     }
 
     [Fact]

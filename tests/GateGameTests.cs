@@ -27,15 +27,14 @@ public class GateGameTests
     }
 
     [Fact]
-    public async Task EmptyTokenClosesTheSessionAndForgedTokenIsRefused()
+    public async Task EmptyOrForgedTokenClosesTheSession()
     {
-        using var empty = await TestClient.Connect(ServerFixture.GatePort);
-        empty.Send(new C2G_LoginRequest { ToKen = "" });
-        Assert.True(await empty.Closed.Task.WaitAsync(TimeSpan.FromSeconds(5)));
-
-        using var forged = await TestClient.Connect(ServerFixture.GatePort);
-        var response = await forged.Call<G2C_LoginResponse>(new C2G_LoginRequest { ToKen = "a.b.c" });
-        Assert.NotEqual(ErrorCode.Success, response.ErrorCode);
+        foreach (var token in new[] { "", "a.b.c" })
+        {
+            using var gate = await TestClient.Connect(ServerFixture.GatePort);
+            gate.Send(new C2G_LoginRequest { ToKen = token });
+            Assert.True(await gate.Closed.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+        }
     }
 
     [Fact]
@@ -93,6 +92,7 @@ public class GateGameTests
         Assert.Equal("王麻子", response.RoleInfo.BaseInfo.NickName);
         Assert.Equal(99, response.RoleInfo.BaseInfo.Level);
         Assert.Equal("13AHVL", response.RoomCode);
+        Assert.Equal(roleId, response.RoleInfo.RoleId);
     }
 
     [Fact]

@@ -34,7 +34,7 @@ public class MapTests
     {
         var (client, _) = await ServerFixture.Enter();
         using var _ = client;
-        foreach (var (code, mapId) in new[] { ("", 1), ("ZZZZZZ", 1), ("13AHVL", 0), ("13AHVL", 100) })
+        foreach (var (code, mapId) in new[] { ("", 1), ("ZZZZZZ", 1), ("13AHVL", 0), ("13AHVL", 100), (RoomHelper.GenerateCode(1007, 60000), 1) })
         {
             var response = await client.Call<G2C_EnterMapResponse>(new C2G_EnterMapRequest { RoomCode = code, MapId = mapId });
             Assert.Equal(ErrorCode.MapRoomIdError, response.ErrorCode);

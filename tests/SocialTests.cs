@@ -18,12 +18,15 @@ public class SocialTests
         (await client.Call<S2C_JoinChannelResponse>(new C2S_JoinChannelRequest { Target = channelId })).ErrorCode;
 
     [Fact]
-    public async Task CreateChannelSavesIt()
+    public async Task CreateChannelSavesItAndDisbandRemovesIt()
     {
         var (client, _) = await ServerFixture.Enter();
         using var _ = client;
         var channelId = await CreateChannel(client);
         Assert.NotNull(await ServerFixture.OnLogicAsync(() => ServerFixture.Scene(SceneType.Social).World.Database.Query<ChatChannel>(channelId)));
+        var center = await ServerFixture.OnLogic(() => ServerFixture.Scene(SceneType.Social).GetComponent<ChatChannelCenterComponent>());
+        await ServerFixture.OnLogic(() => { center.Disband(channelId); return true; });
+        Assert.Null(await ServerFixture.OnLogicAsync(() => center.Get(channelId)));
     }
 
     [Fact]
@@ -55,6 +58,9 @@ public class SocialTests
             Assert.NotNull(await a.Notice<S2C_Message>(m => m.Message.Content == "hello"));
             Assert.NotNull(await b.Notice<S2C_Message>(m => m.Message.Content == "hello"));
             Assert.Null(await c.Notice<S2C_Message>(m => m.Message.Content == "hello", 500));
+            var outsider = await c.Call<S2C_SendMessageResponse>(new C2S_SendMessageRequest { Target = channel, Message = "intruder" });
+            Assert.Equal(ErrorCode.ChatNotChannel, outsider.ErrorCode);
+            Assert.Null(await a.Notice<S2C_Message>(m => m.Message.Content == "intruder", 500));
             Assert.Equal(ErrorCode.ErrArgs, (await a.Call<S2C_SendMessageResponse>(new C2S_SendMessageRequest { Target = 0, Message = "x" })).ErrorCode);
         }
     }
@@ -123,6 +129,33 @@ public class SocialTests
             Assert.Null(await ServerFixture.OnLogicAsync(() =>
                 ServerFixture.Scene(SceneType.Social).World.Database.First<MailConversation>(c => c.FirstId == Math.Min(aId, bId) && c.SecondId == Math.Max(aId, bId))));
         }
+
+        // A conversation that is stored but not loaded, as after a restart, is deleted too.
+        var scene = ServerFixture.Scene(SceneType.Social);
+        var left = await ServerFixture.OnLogicAsync(async () =>
+        {
+            await scene.World.Database.Save(new MailConversation { Id = 9000003, FirstId = 9000001, SecondId = 9000002 });
+            await scene.GetComponent<MailManageComponent>().DeleteConversation(9000002, 9000001);
+            return await scene.World.Database.Query<MailConversation>(9000003);
+        });
+        Assert.Null(left);
+    }
+
+    [Fact]
+    public async Task MailComponentNotifiesItsOwnerOfAddAndRemove()
+    {
+        var (client, roleId) = await ServerFixture.Enter();
+        using var _ = client;
+        var scene = ServerFixture.Scene(SceneType.Social);
+        var mailId = await ServerFixture.OnLogicAsync(async () =>
+        {
+            var mail = MailFactory.Create(scene, "system");
+            await scene.GetComponent<SocialUnitManageComponent>().Get(roleId).GetComponent<MailComponent>().Add(mail, true);
+            return mail.Id;
+        });
+        Assert.NotNull(await client.Notice<S2C_HaveMail>(m => m.Mail.Id == mailId));
+        await ServerFixture.OnLogicAsync(() => scene.GetComponent<SocialUnitManageComponent>().Get(roleId).GetComponent<MailComponent>().Remove(mailId, true));
+        Assert.NotNull(await client.Notice<S2C_MailState>(m => m.MailId == mailId && m.MailState == 5));
     }
 
     [Fact]

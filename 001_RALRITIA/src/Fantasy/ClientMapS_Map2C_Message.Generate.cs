@@ -30,7 +30,7 @@ namespace Fantasy
         /// 名字
         /// </summary>
         [ProtoMember(2)]
-        public long Name { get; set; }
+        public string Name { get; set; }
     }
     #endregion
 

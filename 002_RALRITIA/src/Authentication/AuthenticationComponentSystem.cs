@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
+using System.Security.Cryptography;
 using Fantasy;
 using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
@@ -66,10 +67,11 @@ namespace RALRITIA.Authentication;
                     var account = await worldDateBase.First<Account>(d => d.Username == userName);
                     if (account == null)
                     {
+                        accountCacheInfo.Dispose();
                         return (ErrorCode.ERR_LoginInfoIsNull,-1,0);
                     }
 
-                    if (account.Password != password)
+                    if (!VerifyPassword(account.Password, password))
                     {
                         errorCode = ErrorCode.ERR_LoginInfoIsNull;
                     }
@@ -93,7 +95,7 @@ namespace RALRITIA.Authentication;
             }
         }
 
-        internal static async FTask<uint> Register(this AuthenticationComponent self, string username,int region, string source)
+        internal static async FTask<uint> Register(this AuthenticationComponent self, string username, string password, int region, string source)
         {
             if (string.IsNullOrEmpty(username))
             {
@@ -127,7 +129,7 @@ namespace RALRITIA.Authentication;
                 var account = key;
                 
                 account.Username = username;
-                account.Password =username;
+                account.Password = HashPassword(password);
                 account.Region = region;
                 account.CreateTime = TimeHelper.Now;
                 await worldDateBase.Save(account);
@@ -138,6 +140,21 @@ namespace RALRITIA.Authentication;
                 Log.Info($"Register source:{source} username:{username} accountId:{accountId}");
                 return ErrorCode.Success;
             }
+        }
+
+        // 密码只保存加盐哈希：盐:PBKDF2-SHA256(密码)
+        private static string HashPassword(string password)
+        {
+            var salt = RandomNumberGenerator.GetBytes(16);
+            var hash = Rfc2898DeriveBytes.Pbkdf2(password, salt, 100000, HashAlgorithmName.SHA256, 32);
+            return $"{Convert.ToBase64String(salt)}:{Convert.ToBase64String(hash)}";
+        }
+
+        private static bool VerifyPassword(string stored, string password)
+        {
+            var parts = stored.Split(':');
+            var hash = Rfc2898DeriveBytes.Pbkdf2(password, Convert.FromBase64String(parts[0]), 100000, HashAlgorithmName.SHA256, 32);
+            return CryptographicOperations.FixedTimeEquals(hash, Convert.FromBase64String(parts[1]));
         }
 
         internal static void RemoveLoginAccounts(this AuthenticationComponent self, string key, bool isDispose)

@@ -13,9 +13,9 @@ namespace RALRITIA.Authentication;
             return await scene.GetComponent<AuthenticationComponent>().Login(userName, password);
         }
 
-        public static async FTask<uint> Register(Scene scene, string username, int region, string source)
+        public static async FTask<uint> Register(Scene scene, string username, string password, int region, string source)
         {
-            return await scene.GetComponent<AuthenticationComponent>().Register(username, region, source);
+            return await scene.GetComponent<AuthenticationComponent>().Register(username, password, region, source);
         }
 
         public static async FTask<uint> Remove(Scene scene, long accountId, string source)

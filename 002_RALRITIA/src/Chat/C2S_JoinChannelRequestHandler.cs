@@ -24,8 +24,9 @@ namespace RALRITIA.Chat
                 response.ErrorCode = 10002;
                 return;
             }
+            var newChannel= await channelCenter.Get(request.Target);
             var oldChannelId=entity.CurrentChannel;
-            if (oldChannelId > 0)
+            if (oldChannelId > 0 && newChannel != null)
             {
                 var oldChannel= await channelCenter.Get(oldChannelId);
                 if (oldChannel != null)
@@ -33,8 +34,6 @@ namespace RALRITIA.Chat
                     oldChannel.Exit(entity);
                 }
             }
-            
-            var newChannel= await channelCenter.Get(request.Target);
             
             if (newChannel != null)
             {

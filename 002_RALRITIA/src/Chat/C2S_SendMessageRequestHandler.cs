@@ -18,6 +18,12 @@ namespace RALRITIA.Chat
                 response.ErrorCode = 10001;
                 return;
             }
+
+            if (socialUnit.CurrentChannel != request.Target)
+            {
+                response.ErrorCode = ErrorCode.ChatNotChannel;
+                return;
+            }
             
             //这里直接向频道广播消息，收到频道消息的人，在逻辑服展示该消息就是了，记录所有的聊天请在逻辑服处理，但也可以这里发送一份给日志服
             SocialSceneHelper.BroadcastChannel(socialUnit.Scene, request.Target, new ChatMessageInfo()

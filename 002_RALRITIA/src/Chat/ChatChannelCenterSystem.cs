@@ -49,9 +49,10 @@ public static class ChatChannelCenterComponentSystem
         }
         
         channel = await self.Scene.World.Database.Query<ChatChannel>(channelId, true);
-        if (channel != null)
+        if (channel != null && !self.Channels.TryAdd(channel.Id, channel))
         {
-            self.Channels.Add(channel.Id, channel);
+            channel.Dispose();
+            channel = self.Channels[channelId];
         }
         return channel;
     }
@@ -72,6 +73,7 @@ public static class ChatChannelCenterComponentSystem
 
     public static void Disband(this ChatChannelCenterComponent self, long channelId)
     {
+        self.Scene.World.Database.Remove<ChatChannel>(channelId).Coroutine();
         if (!self.Channels.Remove(channelId, out var channel))
         {
             return;

@@ -56,7 +56,7 @@ public static class MailComponentSystem
         self.Timer.Add(mail.ExpireTime, mail.Id);
         if (sync)
         {
-            self.Scene.NetworkMessagingComponent.SendInnerRoute(0, new S2C_HaveMail() { Mail = mail.ToMailInfo() });
+            self.Scene.NetworkMessagingComponent.SendInnerRoute(((SocialUnit)self.Parent).GateRouteId, new S2C_HaveMail() { Mail = mail.ToMailInfo() });
         }
 
         await self.Scene.World.Database.Save(self);
@@ -74,7 +74,7 @@ public static class MailComponentSystem
         mail.Dispose();
         if (sync)
         {
-            self.Scene.NetworkMessagingComponent.SendInnerRoute(0, new S2C_MailState()
+            self.Scene.NetworkMessagingComponent.SendInnerRoute(((SocialUnit)self.Parent).GateRouteId, new S2C_MailState()
             {
                 MailState = 5,
                 MailId = mailId,

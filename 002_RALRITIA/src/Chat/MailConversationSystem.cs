@@ -59,6 +59,7 @@ public static class MailConversationSystem
 
         if (self.Mails.Count > 20)
         {
+            self.Mails[0].Dispose();
             self.Mails.RemoveAt(0);
         }
 

@@ -66,7 +66,11 @@ public static class MailManageComponentSystem
         }
 
         var key=$"{firstId}-{secondId}";
-        if (self.Conversations.Remove(key, out var conversation))
+        if (!self.Conversations.Remove(key, out var conversation))
+        {
+            conversation = await MailConversationHelper.LoadDataBase(self.Scene, firstId, secondId);
+        }
+        if (conversation != null)
         {
             await MailConversationHelper.DeleteDataBase(conversation.Scene, conversation.Id);
             conversation.Dispose();
@@ -104,7 +108,11 @@ public static class MailManageComponentSystem
             conversation.Key = key;
             await conversation.Save(false);
         }
-        self.Conversations.Add(key, conversation);
+        if (!self.Conversations.TryAdd(key, conversation))
+        {
+            conversation.Dispose();
+            conversation = self.Conversations[key];
+        }
         return conversation;
     }
 

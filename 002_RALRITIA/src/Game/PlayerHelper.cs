@@ -81,7 +81,7 @@ namespace RALRITIA.Game
         {
             var ret = new RoleInfo();
             ret.BaseInfo = self.GetRoleBaseInfo();
-            ret.RoleId = self.RouteId;
+            ret.RoleId = self.Id;
             return ret;
         }
 

@@ -91,7 +91,7 @@ public class C2G_EnterMapRequestHandler : MessageRPC<C2G_EnterMapRequest, G2C_En
         gateUnit.RoomCode = request.RoomCode; // 记录房间号
         response.Units = roomResponse.Units;
         response.RoomCode = request.RoomCode;
-        request.MapId = request.MapId;
+        response.MapId = request.MapId;
         response.ErrorCode = ErrorCode.Success;
     }
 }

@@ -104,7 +104,7 @@ public static class GateJWTComponentSystem
         catch (Exception e)
         {
             Console.WriteLine(e);
-            throw;
+            return false;
         }
     }
 }

@@ -16,5 +16,5 @@ public class FishContainer : Entity
     /// Long keys are stored as [key, value] pairs via ArrayOfArrays.
     /// </summary>
     [BsonDictionaryOptions(DictionaryRepresentation.ArrayOfArrays)]
-    public Dictionary<long, Item> Fishes = new Dictionary<long, Item>();
+    public Dictionary<long, Fish> Fishes = new Dictionary<long, Fish>();
 }

@@ -28,7 +28,7 @@ namespace RALRITIA.Authentication.Handler;
             if (errorCode != ErrorCode.Success && acc == -1)//账户不存在
             {
                 if(request.Region == 0) request.Region = 1;
-                var regErrorCode = await AuthenticationHelper.Register(session.Scene, request.Username,request.Region,"用户注册");
+                var regErrorCode = await AuthenticationHelper.Register(session.Scene, request.Username,request.Password,request.Region,"用户注册");
                 if (regErrorCode != ErrorCode.Success)
                 {
                     errorCode = regErrorCode;

@@ -44,7 +44,7 @@ namespace RALRITIA.Authentication.Jwt;
             self.SigningCredentials = new SigningCredentials(new RsaSecurityKey(rsa), SecurityAlgorithms.RsaSha256);
             self.TokenValidationParameters = new TokenValidationParameters
             {
-                ValidateLifetime = false, // 不验证令牌生命周期
+                ValidateLifetime = true, // 验证令牌生命周期
                 ValidateIssuer = true, //是否验证发行人
                 ValidateAudience = true, // 是否验证受众群体
                 ValidateIssuerSigningKey = true, // 是否验证签名密钥

@@ -41,12 +41,16 @@ namespace RALRITIA.Map.Inner
             RoomHelper.ParseCode(request.RoomCode, out uint serviceId, out int roomId);
             if ( serviceId <1 ||  roomId <1)
             {
+                response.ErrorCode = ErrorCode.MapRoomIdError;
                 return;
             }
              
             MapRoom room = roomMgr.Get(roomId);
             if(room == null)
+            {
+                response.ErrorCode = ErrorCode.MapRoomIdError;
                 return ;
+            }
             
             response.ErrorCode = await room.Enter(mapUnit);
             response.RoomCode = room.Code;
