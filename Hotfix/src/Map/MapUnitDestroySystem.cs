@@ -3,7 +3,7 @@ namespace RALRITIA.Map
 {
     using global::RALRITIA.Map;
     using Fantasy.Entitas.Interface;
-    public class MapUnitSystemDestroySystem : DestroySystem<global::RALRITIA.Map.MapUnit>
+    public class MapUnitDestroySystem : DestroySystem<global::RALRITIA.Map.MapUnit>
     {
         protected override void Destroy(global::RALRITIA.Map.MapUnit self)
         {
