@@ -16,11 +16,11 @@ namespace RALRITIA.Authentication
             long accountRuntimeId = self.Parent.To<Account>().RuntimeId;
             // Looked up by runtime id, so an Account that is already gone yields null and is not
             // destroyed again.
-            Fantasy.Entitas.Entity? entityB = self.Scene.GetEntity(accountRuntimeId);
-            if (entityB != null)
+            var account = self.Scene.GetEntity(accountRuntimeId);
+            if (account != null)
             {
                 // 同时执行销毁
-                entityB.Dispose();
+                account.Dispose();
             }
             if (self.TimerId != 0)
             {

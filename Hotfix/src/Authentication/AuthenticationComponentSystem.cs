@@ -21,7 +21,7 @@ namespace RALRITIA.Authentication;
         public static void UpdatePosition(this AuthenticationComponent self)//更新账号的数量
         {
             var authenticationSceneConfigs =
-                SceneConfigData.Instance.GetSceneBySceneType((int)SceneType.Authentication);
+                SceneConfigData.Instance.GetSceneBySceneType(SceneType.Authentication);
             var authenticationSceneConfig = SceneConfigData.Instance.Get(self.Scene.SceneConfigId);
             self.Position = authenticationSceneConfigs.IndexOf(authenticationSceneConfig);
             self.AuthenticationCount = authenticationSceneConfigs.Count;
@@ -60,8 +60,7 @@ namespace RALRITIA.Authentication;
                 }
 
                 uint errorCode = ErrorCode.Success;
-                    var key = Entity.Create<AccountCacheInfo>(scene,true, true);
-                    accountCacheInfo = key;
+                    accountCacheInfo = Entity.Create<AccountCacheInfo>(scene,true, true);
 
                     //2.从数据库查询账户信息
                     var account = await worldDateBase.First<Account>(d => d.Username == userName);
@@ -125,8 +124,7 @@ namespace RALRITIA.Authentication;
                 //1.首先用帐号对应的哈希来对Account服的长度取模或者使用一致性哈希，判断账户是否在当前Account服上面。
                 //假设某账户的上节点为一级节点，其哈希值通过取模跳转到了二级节点
                 //先存入二级节点的缓存中，再存入数据库。
-                var key = Entity.Create<Account>(scene,true, true);
-                var account = key;
+                var account = Entity.Create<Account>(scene,true, true);
                 
                 account.Username = username;
                 account.Password = HashPassword(password);

@@ -11,7 +11,6 @@ public static class ChatUnitFactory
 {
     public static SocialUnit Create(Scene scene, long aId)
     {
-        var unit = Entity.Create<SocialUnit>(scene, aId, isFromPool: true);
-        return unit;
+        return Entity.Create<SocialUnit>(scene, aId, isFromPool: true);
     }
 }

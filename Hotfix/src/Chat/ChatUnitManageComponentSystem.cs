@@ -101,14 +101,14 @@ public static class ChatUnitManageComponentSystem
     {
         if (socialUnit.GetComponent<T>() == null)
         {
-            var mailComponent = await socialUnit.Scene.World.Database.Query<T>(socialUnit.Id, true);
-            if (mailComponent == null)
+            var component = await socialUnit.Scene.World.Database.Query<T>(socialUnit.Id, true);
+            if (component == null)
             {
                 socialUnit.AddComponent<T>();
             }
             else
             {
-                socialUnit.AddComponent(mailComponent);
+                socialUnit.AddComponent(component);
             }
         }
     }

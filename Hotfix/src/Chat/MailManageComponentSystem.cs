@@ -118,8 +118,7 @@ public static class MailManageComponentSystem
 
     public static async FTask<List<MailConversation>> GetConversations(this MailManageComponent self, long id)
     {
-        var players = await self.Scene.World.Database.QueryByPageOrderBy<MailConversation>(d => d.FirstId == id || d.SecondId == id, 1,50, d => d.UpdateTime,true,false);
-        return players;
+        return await self.Scene.World.Database.QueryByPageOrderBy<MailConversation>(d => d.FirstId == id || d.SecondId == id, 1,50, d => d.UpdateTime,true,false);
     }
 }
 #endif

@@ -1,19 +1,19 @@
 namespace RALRITIA.Chat
 {
-    using global::RALRITIA.Game;
+    using RALRITIA.Game;
     using Fantasy.Entitas;
     using Fantasy.Entitas.Interface;
-    public class MailDestroySystem : DestroySystem<global::RALRITIA.Chat.Mail>
+    public class MailDestroySystem : DestroySystem<Mail>
     {
-        protected override void Destroy(global::RALRITIA.Chat.Mail self)
+        protected override void Destroy(Mail self)
         {
             self.OwnerId = 0;
             self.Sender = 0;
             self.Content = string.Empty;
             self.ExpireTime = 0;
             self.CreateTime = 0;
-            self.State = global::RALRITIA.Chat.MailState.Unread;
-            self.MailType = global::RALRITIA.Chat.MailType.User;
+            self.State = MailState.Unread;
+            self.MailType = MailType.User;
             foreach(var item in self.Items)
             {
                 item.Dispose();
@@ -27,27 +27,27 @@ namespace RALRITIA.Chat
 
 namespace RALRITIA.Chat
 {
-    using global::RALRITIA.Game;
+    using RALRITIA.Game;
     using Fantasy;
     using System.Collections.Generic;
     public static  class MailSystem
     {
-        public static Fantasy.MailInfo ToMailInfo(this Mail mail)
+        public static MailInfo ToMailInfo(this Mail mail)
         {
-            return new Fantasy.MailInfo()
+            return new MailInfo()
             {
                 Id = mail.Id,
                 Content = mail.Content,
                 CreateTime = mail.CreateTime,
                 MailState = (int)mail.State,
                 MailType = (int)mail.MailType,
-                Items = global::RALRITIA.Game.AwardItemSystem.ToAwardInfo(mail.Items),
+                Items = AwardItemSystem.ToAwardInfo(mail.Items),
             };
         }
 
-        public static List<Fantasy.MailInfo> ToMailInfo(this List<Mail> mails)
+        public static List<MailInfo> ToMailInfo(this List<Mail> mails)
         {
-            List<Fantasy.MailInfo> infos = new List<Fantasy.MailInfo>(); 
+            List<MailInfo> infos = new List<MailInfo>(); 
             foreach (var mail in mails)
             {
                 infos.Add(mail.ToMailInfo());

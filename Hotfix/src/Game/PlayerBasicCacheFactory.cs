@@ -1,4 +1,5 @@
 using Fantasy;
+using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
 
 namespace RALRITIA.Game;
@@ -7,7 +8,6 @@ public class PlayerBasicCacheFactory
 {
     public static PlayerBasicCache Create(Scene scene, long id)
     {
-        PlayerBasicCache playerBasic = Fantasy.Entitas.Entity.Create<PlayerBasicCache>(scene, id, true, true);
-        return playerBasic;
+        return Entity.Create<PlayerBasicCache>(scene, id, true, true);
     }
 }

@@ -31,9 +31,9 @@ namespace RALRITIA.Game
             if (notCacheIdList.Count > 0)
             {
                 var dbDataList = await LoadPlayerBasicCacheByDB(manage, notCacheIdList);
-                foreach (var PlayerBasicCache in dbDataList)
+                foreach (var cache in dbDataList)
                 {
-                    ret.Add(PlayerBasicCacheSystem.ToInfo(PlayerBasicCache));
+                    ret.Add(PlayerBasicCacheSystem.ToInfo(cache));
                 }
             }
 

@@ -19,11 +19,10 @@ namespace RALRITIA.Game
             self.Vip = 0;
             self.ExpirationTime = 0;
             // 角色信息缓存： 通过角色runtimeId清理所拥有账户的id
-            PlayerBasicCacheManageComponent? component = self.Scene.GetComponent<PlayerBasicCacheManageComponent>();
+            var playerBasicCacheManage = self.Scene.GetComponent<PlayerBasicCacheManageComponent>();
             // Null when the scene has no cache manager. Then there is no entry to remove.
-            if(component != null)
+            if(playerBasicCacheManage != null)
             {
-               PlayerBasicCacheManageComponent playerBasicCacheManage = (component as PlayerBasicCacheManageComponent)!;
                 // Entries are keyed by the cache entity's runtime id.
                 playerBasicCacheManage.PlayerRuntimeIdAcount.Remove(self.RuntimeId);
             }

@@ -7,8 +7,7 @@ namespace RALRITIA.Game
     {
         public static Player Create(Scene scene, long aId)
         {
-            Player player = Entity.Create<Player>(scene, aId, true, true);
-            return player;
+            return Entity.Create<Player>(scene, aId, true, true);
         }
     }
 }

@@ -190,8 +190,7 @@ namespace RALRITIA.Game
 
         public static async FTask TryComponent<T>(this Player player) where T : Entity, new()
         {
-            var itemContainer = player.GetComponent<T>();
-            if (itemContainer == null)
+            if (player.GetComponent<T>() == null)
             {
                 var component = await player.Scene.World.Database.Query<T>(player.Id);
                 if (component == null)

@@ -23,12 +23,10 @@ namespace RALRITIA.Game
             self.SessionRunTimeId = 0;
             Fantasy.Log.Info($"清理角色--{self.NickName}");
 
-            PlayerManageComponent? component = self.Scene.GetComponent<PlayerManageComponent>();
+            var playerManage = self.Scene.GetComponent<PlayerManageComponent>();
             // Without the manager on the scene, all four removals are skipped.
-            if (component != null)
+            if (playerManage != null)
             {
-                PlayerManageComponent playerManage = (component as PlayerManageComponent)!;
-
                 // 移除字典记录
                 playerManage.SceneRunTimeIdToPlayer.Remove(self.RuntimeId);
                 // All four keys (runtime, unit, account and session runtime id) are removed

@@ -21,7 +21,7 @@ public static class GateUnitManageComponentSystem
             return unit;
         }
 
-        unit = Fantasy.Entitas.Entity.Create<GateUnit>(self.Scene, accountId, true, true);
+        unit = Entity.Create<GateUnit>(self.Scene, accountId, true, true);
 
         unit.AccountID = accountId;
         unit.Session = session;

@@ -1,14 +1,13 @@
 namespace RALRITIA.Gate
 {
-    using global::RALRITIA.Gate;
     using Fantasy;
     using Fantasy.Async;
     using Fantasy.Entitas;
     using Fantasy.Network;
     using Fantasy.Network.Interface;
-    public class S2G_ChatMessageHandler : Route<Fantasy.Scene, Fantasy.S2G_ChatMessage>
+    public class S2G_ChatMessageHandler : Route<Scene, S2G_ChatMessage>
     {
-        protected override async FTask Run(Fantasy.Scene scene, Fantasy.S2G_ChatMessage message)
+        protected override async FTask Run(Scene scene, S2G_ChatMessage message)
         {
             S2C_Message chatMessage = new S2C_Message()
             {

@@ -1,12 +1,11 @@
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy;
     using Fantasy.Async;
     using Fantasy.Network.Interface;
-    public class C2Map_CreateRoomRequestHandler : RouteRPC<global::RALRITIA.Map.MapUnit, Fantasy.C2Map_CreateRoomRequest, Fantasy.Map2C_CreateRoomResponse>
+    public class C2Map_CreateRoomRequestHandler : RouteRPC<MapUnit, C2Map_CreateRoomRequest, Map2C_CreateRoomResponse>
     {
-        protected override async FTask Run(global::RALRITIA.Map.MapUnit entity, Fantasy.C2Map_CreateRoomRequest request, Fantasy.Map2C_CreateRoomResponse response, System.Action reply)
+        protected override async FTask Run(MapUnit entity, C2Map_CreateRoomRequest request, Map2C_CreateRoomResponse response, Action reply)
         {
             if(entity.MapId != request.MapId)
             {

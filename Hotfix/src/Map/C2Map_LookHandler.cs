@@ -1,12 +1,11 @@
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy;
     using Fantasy.Async;
     using Fantasy.Network.Interface;
-    public class C2Map_LookHandler : Route<global::RALRITIA.Map.MapUnit, Fantasy.C2Map_Look>
+    public class C2Map_LookHandler : Route<MapUnit, C2Map_Look>
     {
-        protected override async FTask Run(global::RALRITIA.Map.MapUnit entity, Fantasy.C2Map_Look message)
+        protected override async FTask Run(MapUnit entity, C2Map_Look message)
         {
             var roomMgr = entity.Scene.GetComponent<RoomManageComponent>();
             int roomId = entity.RoomId;

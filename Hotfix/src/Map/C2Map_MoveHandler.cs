@@ -1,12 +1,12 @@
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy;
     using Fantasy.Async;
+    using Fantasy.Helper;
     using Fantasy.Network.Interface;
-    public class C2Map_MoveHandler : Route<global::RALRITIA.Map.MapUnit, Fantasy.C2Map_Move>
+    public class C2Map_MoveHandler : Route<MapUnit, C2Map_Move>
     {
-        protected override async FTask Run(global::RALRITIA.Map.MapUnit entity, Fantasy.C2Map_Move message)
+        protected override async FTask Run(MapUnit entity, C2Map_Move message)
         {
             var roomMgr = entity.Scene.GetComponent<RoomManageComponent>();
             int roomId = entity.RoomId;
@@ -22,7 +22,7 @@ namespace RALRITIA.Map
                 Rotation = message.Rotation,
                 IsStop = message.IsStop,
                 Direction = message.Direction,
-                Timestamp = global::Fantasy.Helper.TimeHelper.Now,
+                Timestamp = TimeHelper.Now,
             };
 
             entity.Position.x = message.Position.x;

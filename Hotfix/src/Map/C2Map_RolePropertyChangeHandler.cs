@@ -1,12 +1,11 @@
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy;
     using Fantasy.Async;
     using Fantasy.Network.Interface;
-    public class C2Map_RolePropertyChangeHandler : Route<global::RALRITIA.Map.MapUnit, Fantasy.C2Map_RolePropertyChange>
+    public class C2Map_RolePropertyChangeHandler : Route<MapUnit, C2Map_RolePropertyChange>
     {
-        protected override async FTask Run(global::RALRITIA.Map.MapUnit entity, Fantasy.C2Map_RolePropertyChange message)
+        protected override async FTask Run(MapUnit entity, C2Map_RolePropertyChange message)
         {
             var roomMgr = entity.Scene.GetComponent<RoomManageComponent>();
             int roomId = entity.RoomId;

@@ -3,11 +3,10 @@ using Fantasy.Entitas.Interface;
 using Fantasy.Pool;
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy.Entitas.Interface;
-    public class MapDestroySystem : DestroySystem<global::RALRITIA.Map.Map>
+    public class MapDestroySystem : DestroySystem<Map>
     {
-        protected override void Destroy(global::RALRITIA.Map.Map self)
+        protected override void Destroy(Map self)
         {
             self.MapId = 0;
             self.Units.Clear();

@@ -1,6 +1,5 @@
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy;
     using Fantasy.Async;
     using Fantasy.Entitas;
@@ -8,7 +7,7 @@ namespace RALRITIA.Map
     using Fantasy.Event;
     public class MapFactory
     {
-        public static Map Create(Fantasy.Scene scene, int mapId)
+        public static Map Create(Scene scene, int mapId)
         {
             var map = Map.Create<Map>(scene, true, true);
             map.MapId = mapId;

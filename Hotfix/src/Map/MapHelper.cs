@@ -1,6 +1,5 @@
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy.Entitas.Interface;  
     using Fantasy;
     using Fantasy.Async;

@@ -2,11 +2,10 @@ using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy.Entitas.Interface;   
-    public class MapManageComponentAwakeSystem : AwakeSystem<global::RALRITIA.Map.MapManageComponent>
+    public class MapManageComponentAwakeSystem : AwakeSystem<MapManageComponent>
     {
-        protected override void Awake(global::RALRITIA.Map.MapManageComponent self)
+        protected override void Awake(MapManageComponent self)
         {
             for(int i =1; i<100; ++i)
             {

@@ -2,15 +2,14 @@ using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy;
     using Fantasy.Async;
     using Fantasy.Entitas;
     using Fantasy.Entitas.Interface;
     using Fantasy.Event;
-    public class MapManageComponentDestroySystem : DestroySystem<global::RALRITIA.Map.MapManageComponent>
+    public class MapManageComponentDestroySystem : DestroySystem<MapManageComponent>
     {
-        protected override void Destroy(global::RALRITIA.Map.MapManageComponent self)
+        protected override void Destroy(MapManageComponent self)
         {
             foreach (var (_, map) in self.Maps)
             {

@@ -3,11 +3,10 @@ using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy.Entitas.Interface;
-    public class MapRoomDestroySystem : DestroySystem<global::RALRITIA.Map.MapRoom>
+    public class MapRoomDestroySystem : DestroySystem<MapRoom>
     {
-        protected override void Destroy(global::RALRITIA.Map.MapRoom self)
+        protected override void Destroy(MapRoom self)
         {
             self.Map = 0;
             self.Password = string.Empty;

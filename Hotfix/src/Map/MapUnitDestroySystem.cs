@@ -1,11 +1,10 @@
 using Fantasy.Entitas;
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy.Entitas.Interface;
-    public class MapUnitDestroySystem : DestroySystem<global::RALRITIA.Map.MapUnit>
+    public class MapUnitDestroySystem : DestroySystem<MapUnit>
     {
-        protected override void Destroy(global::RALRITIA.Map.MapUnit self)
+        protected override void Destroy(MapUnit self)
         {
             // 这里要处理的事情是， 不管账号还是角色，不管来自社交网站，还是角色， 你会话连接就是地图单位类型
             // 如果现在是在地图场景的话， 账号角色视情况， 不是已经离线就是要离线， 不管是下线或者换场景

@@ -1,12 +1,10 @@
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;  
     public static  class MapUnitFactory
     {
         public static MapUnit Create(Fantasy.Scene scene, long aId)
         {
-            var unit = MapUnit.Create<MapUnit>(scene, aId, true, true);
-            return unit;
+            return MapUnit.Create<MapUnit>(scene, aId, true, true);
         }
     }
 }

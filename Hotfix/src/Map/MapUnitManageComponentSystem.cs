@@ -1,6 +1,5 @@
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy;
     using Fantasy.Async;
     using Fantasy.Entitas;
@@ -9,7 +8,7 @@ namespace RALRITIA.Map
     using System.Collections.Generic;
     public static class MapUnitManageComponentSystem
     {
-        public static async FTask<global::RALRITIA.Map.MapUnit> Online(this MapUnitManageComponent self, Scene scene, long accountId, long gateRouteId)
+        public static async FTask<MapUnit> Online(this MapUnitManageComponent self, Scene scene, long accountId, long gateRouteId)
         {
             if (!self.TryGet(accountId, out var unit))
             {

@@ -1,6 +1,5 @@
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy;
     using Fantasy.Async;
     using Fantasy.Entitas;
@@ -28,13 +27,13 @@ namespace RALRITIA.Map
             return 0; 
         }
 
-        public static Fantasy.MapUnitInfo ToMapUnitInfo(this MapUnit self)
+        public static MapUnitInfo ToMapUnitInfo(this MapUnit self)
         {
-            Fantasy.MapUnitInfo mapUnit = new Fantasy.MapUnitInfo()
+            MapUnitInfo mapUnit = new MapUnitInfo()
             {
                 Id = self.Id,
-                Position = Fantasy.Vector3Info.Create(self.Scene),
-                Rotation = Fantasy.Vector3Info.Create(self.Scene),
+                Position = Vector3Info.Create(self.Scene),
+                Rotation = Vector3Info.Create(self.Scene),
             };
 
             mapUnit.Position.x = self.Position.x;

@@ -1,6 +1,5 @@
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using System;
     using System.Text;
     public static class RoomHelper

@@ -2,11 +2,10 @@ using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy.Entitas.Interface; 
-    public class RoomManageComponentAwakeSystem : AwakeSystem<global::RALRITIA.Map.RoomManageComponent>
+    public class RoomManageComponentAwakeSystem : AwakeSystem<RoomManageComponent>
     {
-        protected override void Awake(global::RALRITIA.Map.RoomManageComponent self)
+        protected override void Awake(RoomManageComponent self)
         {
             for (int i = 1; i <= 0xFFFF; i++)
             {

@@ -2,11 +2,10 @@ using Fantasy.Entitas;
 using Fantasy.Entitas.Interface;
 namespace RALRITIA.Map
 {
-    using global::RALRITIA.Map;
     using Fantasy.Entitas.Interface;  
-    public class RoomManageComponentDestroySystem : DestroySystem<global::RALRITIA.Map.RoomManageComponent>
+    public class RoomManageComponentDestroySystem : DestroySystem<RoomManageComponent>
     {
-        protected override void Destroy(global::RALRITIA.Map.RoomManageComponent self)
+        protected override void Destroy(RoomManageComponent self)
         {
             foreach (var (_, map) in self.Rooms)
             {

@@ -45,7 +45,7 @@ namespace RALRITIA.Authentication.Handler;
                 //6.登录成功标记Token。账户路由不要给Gate服，给一个Scene容器（这个Scene容器可以有10000个账户同时登录）路由。这样做的好处就是将所有的流量分摊，此刻使用这个Scene即将使用他全部的流量。
 
                 //请求Gate唯一服务器，去掉Gate 服，改为直连网关。得到gateSceneConfigPid
-                var gates = SceneConfigData.Instance.GetSceneBySceneType((int)SceneType.Gate);
+                var gates = SceneConfigData.Instance.GetSceneBySceneType(SceneType.Gate);
                 var gatePosition = acc % gates.Count;
                 var gateSceneConfig = gates[(int)gatePosition];
 

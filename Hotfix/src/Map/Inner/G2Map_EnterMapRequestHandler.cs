@@ -1,12 +1,11 @@
 namespace RALRITIA.Map.Inner
 {
-    using global::RALRITIA.Map;
     using Fantasy;
     using Fantasy.Async;
     using Fantasy.Network.Interface;
-    public class G2Map_EnterMapRequestHandler : RouteRPC<Fantasy.Scene, Fantasy.G2Map_EnterMapRequest, Fantasy.Map2G_EnterMapResponse>
+    public class G2Map_EnterMapRequestHandler : RouteRPC<Scene, G2Map_EnterMapRequest, Map2G_EnterMapResponse>
     {
-        protected override async FTask Run(Fantasy.Scene entity, Fantasy.G2Map_EnterMapRequest request, Fantasy.Map2G_EnterMapResponse response, System.Action reply)
+        protected override async FTask Run(Scene entity, G2Map_EnterMapRequest request, Map2G_EnterMapResponse response, Action reply)
         {
             var roomMgr = entity.GetComponent<RoomManageComponent>();
             if( roomMgr == null)
@@ -34,7 +33,7 @@ namespace RALRITIA.Map.Inner
             if (string.IsNullOrEmpty(request.RoomCode))
             {
                 // 进入空场景
-                response.Units = new System.Collections.Generic.List<MapUnitInfo>(1) { mapUnit.ToMapUnitInfo() };
+                response.Units = new List<MapUnitInfo>(1) { mapUnit.ToMapUnitInfo() };
                 return;
             }
 

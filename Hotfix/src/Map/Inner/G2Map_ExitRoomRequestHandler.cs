@@ -1,12 +1,11 @@
 namespace RALRITIA.Map.Inner
 {
-    using global::RALRITIA.Map;
     using Fantasy;
     using Fantasy.Async;
     using Fantasy.Network.Interface;
-    public class G2Map_ExitRoomRequestHandler : RouteRPC<Fantasy.Scene, Fantasy.G2Map_ExitRoomRequest, Fantasy.Map2G_ExiRoomResponse>
+    public class G2Map_ExitRoomRequestHandler : RouteRPC<Scene, G2Map_ExitRoomRequest, Map2G_ExiRoomResponse>
     {
-        protected override async FTask Run(Fantasy.Scene entity, Fantasy.G2Map_ExitRoomRequest request, Fantasy.Map2G_ExiRoomResponse response, System.Action reply)
+        protected override async FTask Run(Scene entity, G2Map_ExitRoomRequest request, Map2G_ExiRoomResponse response, Action reply)
         {
             var roomMgr = entity.GetComponent<RoomManageComponent>();
             var mapUnit = entity.GetComponent<MapUnitManageComponent>()?.Get(request.AccountId);
