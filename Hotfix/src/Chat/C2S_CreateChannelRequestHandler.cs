@@ -15,7 +15,7 @@ namespace RALRITIA.Chat
             
             if (channelCenter == null)
             {
-                response.ErrorCode = 10002;
+                response.ErrorCode = ErrorCode.ErrServer;
                 return;
             }
 

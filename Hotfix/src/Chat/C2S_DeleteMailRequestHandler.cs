@@ -14,20 +14,20 @@ namespace RALRITIA.Chat
         {
             if (request.Id < 1)
             {
-                response.ErrorCode = 10001;
+                response.ErrorCode = ErrorCode.ErrArgs;
                 return;
             }
             var mailManageComponent = entity.Scene.GetComponent<MailManageComponent>();
             if (mailManageComponent == null)
             {
                 Log.Error("组件不存在 MailManageComponent");
-                response.ErrorCode = 10002;
+                response.ErrorCode = ErrorCode.ErrServer;
                 return;
             }
             var conversation = await mailManageComponent.GetConversation(entity.Id, request.Id);
             if (conversation == null)
             {
-                response.ErrorCode = 10001;
+                response.ErrorCode = ErrorCode.ErrArgs;
                 return;
             }
 

@@ -14,14 +14,14 @@ namespace RALRITIA.Chat
         {
             if (request.Target < 1)
             {
-                response.ErrorCode = 10001;
+                response.ErrorCode = ErrorCode.ErrArgs;
                 return;
             }
 
             var channelCenter=entity.Scene.GetComponent<ChatChannelCenterComponent>();
             if (channelCenter == null)
             {
-                response.ErrorCode = 10002;
+                response.ErrorCode = ErrorCode.ErrServer;
                 return;
             }
             var newChannel= await channelCenter.Get(request.Target);
@@ -47,7 +47,7 @@ namespace RALRITIA.Chat
             }
             else
             {
-                response.ErrorCode = 12011;
+                response.ErrorCode = ErrorCode.ChatNotChannel;
             }
         }
     }

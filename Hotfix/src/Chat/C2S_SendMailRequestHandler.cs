@@ -15,34 +15,34 @@ namespace RALRITIA.Chat
         {
             if (request.Target < 1)
             {
-                response.ErrorCode = 10001;
+                response.ErrorCode = ErrorCode.ErrArgs;
                 return;
             }
             var mailManageComponent = entity.Scene.GetComponent<MailManageComponent>();
             if (mailManageComponent == null)
             {
                 Log.Error("组件不存在 MailManageComponent");
-                response.ErrorCode = 10002;
+                response.ErrorCode = ErrorCode.ErrServer;
                 return;
             }
             var chatUnitManage = entity.Scene.GetComponent<SocialUnitManageComponent>();
             if (chatUnitManage == null)
             {
                 Log.Error("组件不存在 SocialUnitManageComponent");
-                response.ErrorCode = 10002;
+                response.ErrorCode = ErrorCode.ErrServer;
                 return;
             }
             
             var conversation = await mailManageComponent.GetConversation(entity.Id, request.Target);
             if (conversation == null)
             {
-                response.ErrorCode = 10001;
+                response.ErrorCode = ErrorCode.ErrArgs;
                 return;
             }
 
             if (!conversation.CanSend(entity.Id))
             {
-                response.ErrorCode = 12021;
+                response.ErrorCode = ErrorCode.MailNotReply;
                 return;
             }
             

@@ -15,7 +15,7 @@ namespace RALRITIA.Chat
         {
             if (request.Target < 1)
             {
-                response.ErrorCode = 10001;
+                response.ErrorCode = ErrorCode.ErrArgs;
                 return;
             }
 

@@ -41,9 +41,9 @@ public static class MailComponentSystem
     public static async FTask Add(this MailComponent self,Mail mail,bool sync)
     {
         mail.CreateTime = TimeHelper.Now;
-        mail.ExpireTime = TimeHelper.Now + 1000L * 60 * 60 * 24 * 365;
+        mail.ExpireTime = TimeHelper.Now + MailComponent.MaxExpireTime;
         
-        if (self.Mails.Count >= 50)
+        if (self.Mails.Count >= MailComponent.MaxMailCount)
         {
             var (_, removeIds) = self.Timer.First();
             foreach (var removeId in removeIds.ToList())
@@ -76,7 +76,7 @@ public static class MailComponentSystem
         {
             self.Scene.NetworkMessagingComponent.SendInnerRoute(((SocialUnit)self.Parent).GateRouteId, new S2C_MailState()
             {
-                MailState = 5,
+                MailState = (int)MailState.Deleted,
                 MailId = mailId,
             });
         }
@@ -84,6 +84,6 @@ public static class MailComponentSystem
         await self.Scene.World.Database.Save(self);
         
         Log.Info($"MailComponent Remove id:{self.Id} mailId:{mail.Id} count:{self.Mails.Count}");
-        return 0;
+        return ErrorCode.Success;
     }
 }

@@ -57,7 +57,7 @@ public static class MailConversationSystem
     {
         self.Mails.Add(mail);
 
-        if (self.Mails.Count > 20)
+        if (self.Mails.Count > AppConfig.MaxConversationCount)
         {
             self.Mails[0].Dispose();
             self.Mails.RemoveAt(0);
@@ -83,7 +83,7 @@ public static class MailConversationSystem
         else
         {
             self.NeedSave = true;
-            self.NeedSaveTime = TimeHelper.Now + 6000; //六秒钟的缓存，应该够用了
+            self.NeedSaveTime = TimeHelper.Now + AppConfig.ChatDataAutoSaveTime; //六秒钟的缓存，应该够用了
         }
     }
 

@@ -22,7 +22,7 @@ public static class SceneConfigHelper
         }else if(routeType == RouteType.MapRoute)
         {
             st = SceneType.Map;
-        }else if(routeType == 1001)
+        }else if(routeType == RouteType.GateRoute)
         {
            st = SceneType.Gate;
         }

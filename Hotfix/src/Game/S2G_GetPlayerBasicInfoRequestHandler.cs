@@ -31,7 +31,7 @@ public static class CacheHandler
     /// <returns></returns>
     public static async FTask<List<RoleSimpleInfo>> GetPlayerBasicCacheInfos(this Scene scene, List<long> id)
     {
-        var gameSceneConfig = SceneConfigHelper.GetConfig(4);
+        var gameSceneConfig = SceneConfigHelper.GetConfig(SceneType.Game);
         var gameRouteId = gameSceneConfig.RouteId;
         var gameResponse = (G2S_GetPlayerBasicInfoResponse)await scene.NetworkMessagingComponent.CallInnerRoute(gameRouteId, new S2G_GetPlayerBasicInfoRequest { IdList = id });
         if (gameResponse.ErrorCode != ErrorCode.Success)

@@ -12,27 +12,27 @@ public class C2G_EnterMapRequestHandler : MessageRPC<C2G_EnterMapRequest, G2C_En
     {
         if (string.IsNullOrEmpty(request.RoomCode))
         {
-            response.ErrorCode = 13003;
+            response.ErrorCode = ErrorCode.MapRoomIdError;
             return;
         }
 
         var gateUnitSessionComponent = session.GetComponent<GateUnitSessionComponent>();
         if (gateUnitSessionComponent == null)
         {
-            response.ErrorCode = 10002;
+            response.ErrorCode = ErrorCode.ErrServer;
             return;
         }
         var gateUnitManageComponent = session.Scene.GetComponent<GateUnitManageComponent>();
         if (gateUnitManageComponent == null)
         {
-            response.ErrorCode = 10002;
+            response.ErrorCode = ErrorCode.ErrServer;
             return;
         }
         
         var gateUnit = gateUnitManageComponent.Get(gateUnitSessionComponent.AccountID);
         if (gateUnit == null)
         {
-            response.ErrorCode = 10002;
+            response.ErrorCode = ErrorCode.ErrServer;
             return;
         }
         
@@ -43,38 +43,38 @@ public class C2G_EnterMapRequestHandler : MessageRPC<C2G_EnterMapRequest, G2C_En
             Map.RoomHelper.ParseCode(request.RoomCode, out serviceId, out roomId);
             if (serviceId < 1 || roomId < 1)
             {
-                response.ErrorCode = 13003; // 房间码错误
+                response.ErrorCode = ErrorCode.MapRoomIdError; // 房间码错误
                 return;
             }
         }
 
         if (serviceId == 0)
         {
-            var mapScenes = SceneConfigData.Instance.GetSceneBySceneType(6);
+            var mapScenes = SceneConfigData.Instance.GetSceneBySceneType(SceneType.Map);
             serviceId = mapScenes.First().Id;
         }
 
         var sceneConfig = SceneConfigData.Instance.Get(serviceId);
         if (sceneConfig == null)
         {
-            response.ErrorCode = 13003; // 房间码错误
+            response.ErrorCode = ErrorCode.MapRoomIdError; // 房间码错误
             return;
         }
 
         var oldServerRouteId = gateUnit.GetAddress(sceneConfig.SceneType);
         if (oldServerRouteId != sceneConfig.RouteId)
         {
-            var ret = await gateUnit.Offline(session.RuntimeId, 1004); // 与其他服务器map服务器下线
+            var ret = await gateUnit.Offline(session.RuntimeId, RouteType.MapRoute); // 与其他服务器map服务器下线
             if (ret != ErrorCode.Success)
             {
-                response.ErrorCode = 13003;
+                response.ErrorCode = ErrorCode.MapRoomIdError;
                 return;
             }
 
-            ret = await gateUnit.Online(1004, sceneConfig);
+            ret = await gateUnit.Online(RouteType.MapRoute, sceneConfig);
             if (ret != ErrorCode.Success)
             {
-                response.ErrorCode = 13003;
+                response.ErrorCode = ErrorCode.MapRoomIdError;
                 return;
             }
         }
@@ -83,7 +83,7 @@ public class C2G_EnterMapRequestHandler : MessageRPC<C2G_EnterMapRequest, G2C_En
         var roomResponse = (Map2G_EnterMapResponse)await session.Scene.NetworkMessagingComponent.CallInnerRoute(sceneConfig.RouteId, new G2Map_EnterMapRequest() { AccountId = gateUnit.Id, RoomCode = request.RoomCode, MapId = request.MapId });
         if (roomResponse.ErrorCode != ErrorCode.Success)
         {
-            response.ErrorCode = 13003;
+            response.ErrorCode = ErrorCode.MapRoomIdError;
             return;
         }
         

@@ -13,47 +13,47 @@ public class C2G_ExitRoomRequestHandler : MessageRPC<C2G_ExitRoomRequest, G2C_Ex
     {
         if (string.IsNullOrEmpty(request.RoomCode))
         {
-            response.ErrorCode = 13003;
+            response.ErrorCode = ErrorCode.MapRoomIdError;
             return;
         }
 
         var gateUnitSessionComponent = session.GetComponent<GateUnitSessionComponent>();
         if (gateUnitSessionComponent == null)
         {
-            response.ErrorCode = 10002;
+            response.ErrorCode = ErrorCode.ErrServer;
             return;
         }
         var gateUnitManageComponent = session.Scene.GetComponent<GateUnitManageComponent>();
         if (gateUnitManageComponent == null)
         {
-            response.ErrorCode = 10002;
+            response.ErrorCode = ErrorCode.ErrServer;
             return;
         }
         
         var gateUnit = gateUnitManageComponent.Get(gateUnitSessionComponent.AccountID);
         if (gateUnit == null)
         {
-            response.ErrorCode = 10002;
+            response.ErrorCode = ErrorCode.ErrServer;
             return;
         }
 
         if (gateUnit.RoomCode != request.RoomCode)
         {
-            response.ErrorCode = 13003;
+            response.ErrorCode = ErrorCode.MapRoomIdError;
             return;
         }
         
         RoomHelper.ParseCode(request.RoomCode, out var serviceId, out var roomId);
         if (serviceId < 1 || roomId < 1)
         {
-            response.ErrorCode = 13003; // 房间码错误
+            response.ErrorCode = ErrorCode.MapRoomIdError; // 房间码错误
             return;
         }
         
         var sceneConfig = SceneConfigData.Instance.Get(serviceId);
         if (sceneConfig == null)
         {
-            response.ErrorCode = 13003; // 房间码错误
+            response.ErrorCode = ErrorCode.MapRoomIdError; // 房间码错误
             return;
         }
         
@@ -61,7 +61,7 @@ public class C2G_ExitRoomRequestHandler : MessageRPC<C2G_ExitRoomRequest, G2C_Ex
         var roomResponse = (Map2G_ExiRoomResponse)await session.Scene.NetworkMessagingComponent.CallInnerRoute(sceneConfig.RouteId, new G2Map_ExitRoomRequest() { AccountId = gateUnit.Id, RoomCode = request.RoomCode});
         if (roomResponse.ErrorCode != ErrorCode.Success)
         {
-            response.ErrorCode = 13003;
+            response.ErrorCode = ErrorCode.MapRoomIdError;
             return;
         }
         

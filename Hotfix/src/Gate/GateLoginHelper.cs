@@ -66,7 +66,7 @@ public static class GateLoginHelper
         Log.Info($"断线的session id={sessionId}");
 
         // 与所有服务器下线，不能用SceneConfigData管理的服务器列表，因为会被mapserver动态修改
-        var ret = await gateUnit.Offline(sessionId, 1003, 1002, 1004);
+        var ret = await gateUnit.Offline(sessionId, RouteType.GameRoute, RouteType.SocialRoute, RouteType.MapRoute);
         return ret;
     }
 }

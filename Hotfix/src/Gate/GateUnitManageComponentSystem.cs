@@ -46,7 +46,7 @@ public static class GateUnitManageComponentSystem
             return;
         var result = await GateLoginHelper.Offline(unit, sessionId);
 
-        if (result != 0)
+        if (result != ErrorCode.Success)
         {
             Log.Error($"通知其他服务器下线失败，错误码：{result}");
             return;

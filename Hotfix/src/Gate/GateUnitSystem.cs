@@ -38,12 +38,12 @@ public static class GateUnitSystem
             foreach (var route in routeType)
             {
                 var ret = await Online(self, route);
-                if (ret != 0)
+                if (ret != ErrorCode.Success)
                     return ret;
             }
         }
 
-        return 0;
+        return ErrorCode.Success;
     }
 
     /// <summary>
@@ -83,7 +83,7 @@ public static class GateUnitSystem
             self.AddAddress(sceneConfig.SceneType, sceneRouteId);
         }
 
-        return 0;
+        return ErrorCode.Success;
     }
 
     /// <summary>
@@ -99,12 +99,12 @@ public static class GateUnitSystem
             foreach (var route in routeType)
             {
                 var ret = await Offline(self, sessionId, route);
-                if (ret != 0)
+                if (ret != ErrorCode.Success)
                     return ret;
             }
         }
 
-        return 0;
+        return ErrorCode.Success;
     }
 
     public static async FTask<uint> Offline(this GateUnit self, long sessionId, int routeType)
@@ -113,7 +113,7 @@ public static class GateUnitSystem
         var sceneRouteId = sceneConfig.RouteId;
 
         if (sceneRouteId < 1)
-            return 0;
+            return ErrorCode.Success;
 
         for (int i = 0; i < 10; i++)
         {
@@ -124,11 +124,11 @@ public static class GateUnitSystem
             {
                 self.RemoveAddress(routeType);
                 self.RemoveAddress(sceneConfig.SceneType);
-                return 0;
+                return ErrorCode.Success;
             }
         }
 
         Log.Error($"重试多次还是退出失败，需检查,sessionId={sessionId} route={routeType}");
-        return 10002;
+        return ErrorCode.ErrServer;
     }
 }

@@ -9,19 +9,19 @@ namespace RALRITIA.Map
         {
             if(entity.MapId != request.MapId)
             {
-                response.ErrorCode = 13001;
+                response.ErrorCode = ErrorCode.MapCreateRoomNotEnter;
                 return;
             }
             var roomMgr = entity.Scene.GetComponent<RoomManageComponent>();
             if(roomMgr == null)
             {
-                response.ErrorCode = 10002;
+                response.ErrorCode = ErrorCode.ErrServer;
                 return;
             }
             MapRoom room = roomMgr.Create(entity.Id);
             if (room == null)
             {
-                response.ErrorCode = 13002;
+                response.ErrorCode = ErrorCode.MapCreateRoomMax;
                 return;
             }
 

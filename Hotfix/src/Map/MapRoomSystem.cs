@@ -23,7 +23,7 @@ namespace RALRITIA.Map
             }
 
             await FTask.CompletedTask;
-            return 0;
+            return ErrorCode.Success;
         }
 
         public static async FTask Exit(this MapRoom self, long id)

@@ -15,7 +15,7 @@ namespace RALRITIA.Map
             Map map = mapManageComponent.Get(mapId);
             if (map == null)
             {
-                return 13007;
+                return ErrorCode.MapIdError;
             }
 
             if (map.Units.TryAdd(self.Id, self))
@@ -24,7 +24,7 @@ namespace RALRITIA.Map
 
             self.MapId = mapId;
             await FTask.CompletedTask;
-            return 0; 
+            return ErrorCode.Success; 
         }
 
         public static MapUnitInfo ToMapUnitInfo(this MapUnit self)

@@ -27,7 +27,7 @@ namespace RALRITIA.Authentication.Handler;
             var (errorCode,acc,reg) = await AuthenticationHelper.Login(scene,request.Username,request.Password);
             if (errorCode != ErrorCode.Success && acc == -1)//账户不存在
             {
-                if(request.Region == 0) request.Region = 1;
+                if(request.Region == 0) request.Region = RegionDef.CN;
                 var regErrorCode = await AuthenticationHelper.Register(session.Scene, request.Username,request.Password,request.Region,"用户注册");
                 if (regErrorCode != ErrorCode.Success)
                 {

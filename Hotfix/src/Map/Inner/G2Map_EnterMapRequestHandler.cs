@@ -10,24 +10,24 @@ namespace RALRITIA.Map.Inner
             var roomMgr = entity.GetComponent<RoomManageComponent>();
             if( roomMgr == null)
             {
-                response.ErrorCode = 10002;
+                response.ErrorCode = ErrorCode.ErrServer;
                 return;
             }
             var mapUnitManage = entity.GetComponent<MapUnitManageComponent>();
             if ( mapUnitManage == null)
             {
-                response.ErrorCode = 10002;
+                response.ErrorCode = ErrorCode.ErrServer;
                 return;
             }
             MapUnit mapUnit = mapUnitManage.Get(request.AccountId); 
             if(mapUnit == null)
             {
-                response.ErrorCode = 10002;
+                response.ErrorCode = ErrorCode.ErrServer;
                 return;
             }
 
             response.ErrorCode = await mapUnit.EnterMap(request.MapId);
-            if (response.ErrorCode != 0)
+            if (response.ErrorCode != ErrorCode.Success)
                 return;
 
             if (string.IsNullOrEmpty(request.RoomCode))
@@ -53,7 +53,7 @@ namespace RALRITIA.Map.Inner
             
             response.ErrorCode = await room.Enter(mapUnit);
             response.RoomCode = room.Code;
-            if (response.ErrorCode == 0)
+            if (response.ErrorCode == ErrorCode.Success)
             {
                 mapUnit.RoomId = room.RoomId;
                 response.Units = room.ToMapUnitInfo();
