@@ -8,9 +8,6 @@ namespace RALRITIA.Authentication
 {
     public sealed class AccountDestroySystem : DestroySystem<Account>
     {
-        /// <summary>
-        /// Only logs. No state is released when an Account is destroyed.
-        /// </summary>
         protected override void Destroy(Account self)
         {
             Fantasy.Log.Info("账号成功销毁，传输链接和传来的登录名都处理一波");

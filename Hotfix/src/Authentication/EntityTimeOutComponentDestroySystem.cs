@@ -7,9 +7,6 @@ namespace RALRITIA.Authentication
 {
     public sealed class EntityTimeOutComponentDestroySystem : DestroySystem<EntityTimeOutComponent>
     {
-        /// <summary>
-        /// Empty. Destroying this component runs no extra cleanup here.
-        /// </summary>
         protected override void Destroy(EntityTimeOutComponent self)
         {
             if (self.TimerId != 0)

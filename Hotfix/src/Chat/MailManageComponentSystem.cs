@@ -32,7 +32,6 @@ public class MailManageComponentDestroySystem : DestroySystem<MailManageComponen
         }
         self.Conversations.Clear();
         self.Scene.TimerComponent.Net.Remove(ref self.TimerId);
-        // Only logs. Nothing else is released when the manager is destroyed.
         Fantasy.Log.Info("邮件管理清理都做了什么？");
     }
 }
