@@ -65,6 +65,6 @@ public class ConfigTableTests
         Assert.Equal(2, table.Count(r => r.Id == 2));
         Assert.Single(table.GetList(r => r.Name == "a"));
         Assert.Empty(ConfigTableHelper.Table<AbsentRowConfig>().GetList());
-        Assert.Throws<InvalidOperationException>(() => ConfigTableHelper.Table<AbsentRowConfig>().Fist());
+        Assert.Throws<InvalidOperationException>(() => ConfigTableHelper.Table<AbsentRowConfig>().First());
     }
 }

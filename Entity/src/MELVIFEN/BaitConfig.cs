@@ -40,18 +40,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static BaitConfig Fist()
+		public static BaitConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static BaitConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static BaitConfig Fist(System.Predicate<BaitConfig> match)
+		public static BaitConfig First(System.Predicate<BaitConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static BaitConfig Last(System.Predicate<BaitConfig> match)
 		{

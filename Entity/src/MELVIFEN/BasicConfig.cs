@@ -37,18 +37,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static BasicConfig Fist()
+		public static BasicConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static BasicConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static BasicConfig Fist(System.Predicate<BasicConfig> match)
+		public static BasicConfig First(System.Predicate<BasicConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static BasicConfig Last(System.Predicate<BasicConfig> match)
 		{

@@ -43,18 +43,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static BobberConfig Fist()
+		public static BobberConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static BobberConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static BobberConfig Fist(System.Predicate<BobberConfig> match)
+		public static BobberConfig First(System.Predicate<BobberConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static BobberConfig Last(System.Predicate<BobberConfig> match)
 		{

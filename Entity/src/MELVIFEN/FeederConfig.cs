@@ -43,18 +43,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static FeederConfig Fist()
+		public static FeederConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static FeederConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static FeederConfig Fist(System.Predicate<FeederConfig> match)
+		public static FeederConfig First(System.Predicate<FeederConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static FeederConfig Last(System.Predicate<FeederConfig> match)
 		{

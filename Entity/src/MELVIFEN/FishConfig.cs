@@ -67,18 +67,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static FishConfig Fist()
+		public static FishConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static FishConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static FishConfig Fist(System.Predicate<FishConfig> match)
+		public static FishConfig First(System.Predicate<FishConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static FishConfig Last(System.Predicate<FishConfig> match)
 		{

@@ -37,18 +37,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static HookConfig Fist()
+		public static HookConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static HookConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static HookConfig Fist(System.Predicate<HookConfig> match)
+		public static HookConfig First(System.Predicate<HookConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static HookConfig Last(System.Predicate<HookConfig> match)
 		{

@@ -37,18 +37,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static InitConfig Fist()
+		public static InitConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static InitConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static InitConfig Fist(System.Predicate<InitConfig> match)
+		public static InitConfig First(System.Predicate<InitConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static InitConfig Last(System.Predicate<InitConfig> match)
 		{

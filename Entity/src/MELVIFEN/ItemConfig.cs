@@ -85,18 +85,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static ItemConfig Fist()
+		public static ItemConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static ItemConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static ItemConfig Fist(System.Predicate<ItemConfig> match)
+		public static ItemConfig First(System.Predicate<ItemConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static ItemConfig Last(System.Predicate<ItemConfig> match)
 		{

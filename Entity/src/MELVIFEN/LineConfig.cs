@@ -43,18 +43,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static LineConfig Fist()
+		public static LineConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static LineConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static LineConfig Fist(System.Predicate<LineConfig> match)
+		public static LineConfig First(System.Predicate<LineConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static LineConfig Last(System.Predicate<LineConfig> match)
 		{

@@ -43,18 +43,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static LureConfig Fist()
+		public static LureConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static LureConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static LureConfig Fist(System.Predicate<LureConfig> match)
+		public static LureConfig First(System.Predicate<LureConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static LureConfig Last(System.Predicate<LureConfig> match)
 		{

@@ -49,18 +49,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static ReelConfig Fist()
+		public static ReelConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static ReelConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static ReelConfig Fist(System.Predicate<ReelConfig> match)
+		public static ReelConfig First(System.Predicate<ReelConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static ReelConfig Last(System.Predicate<ReelConfig> match)
 		{

@@ -43,18 +43,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static RingConfig Fist()
+		public static RingConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static RingConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static RingConfig Fist(System.Predicate<RingConfig> match)
+		public static RingConfig First(System.Predicate<RingConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static RingConfig Last(System.Predicate<RingConfig> match)
 		{

@@ -61,18 +61,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static RodConfig Fist()
+		public static RodConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static RodConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static RodConfig Fist(System.Predicate<RodConfig> match)
+		public static RodConfig First(System.Predicate<RodConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static RodConfig Last(System.Predicate<RodConfig> match)
 		{

@@ -43,18 +43,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static RodRingConfig Fist()
+		public static RodRingConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static RodRingConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static RodRingConfig Fist(System.Predicate<RodRingConfig> match)
+		public static RodRingConfig First(System.Predicate<RodRingConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static RodRingConfig Last(System.Predicate<RodRingConfig> match)
 		{

@@ -55,18 +55,18 @@ namespace MELVIFEN
 			return Context.Get(match);
 		}
 		
-		public static WeightConfig Fist()
+		public static WeightConfig First()
 		{
-			return Context.Fist();
+			return Context.First();
 		}
 		public static WeightConfig Last()
 		{
 			return Context.Last();
 		}
 		
-		public static WeightConfig Fist(System.Predicate<WeightConfig> match)
+		public static WeightConfig First(System.Predicate<WeightConfig> match)
 		{
-			return Context.Fist(match);
+			return Context.First(match);
 		}
 		public static WeightConfig Last(System.Predicate<WeightConfig> match)
 		{

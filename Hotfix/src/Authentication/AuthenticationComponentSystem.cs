@@ -40,7 +40,7 @@ namespace RALRITIA.Authentication;
                 return (ErrorCode.ERR_LoginRouteIdError,0,0);
             }
             var scene = self.Scene;
-            var worldDateBase = scene.World.Database;
+            var worldDatabase = scene.World.Database;
             var usernameHashCode = userName.GetHashCode();
             using (await scene.CoroutineLockComponent.Wait((long)LockType.AuthenticationLoginLock, usernameHashCode))
             {
@@ -63,7 +63,7 @@ namespace RALRITIA.Authentication;
                     accountCacheInfo = Entity.Create<AccountCacheInfo>(scene,true, true);
 
                     //2.从数据库查询账户信息
-                    var account = await worldDateBase.First<Account>(d => d.Username == userName);
+                    var account = await worldDatabase.First<Account>(d => d.Username == userName);
                     if (account == null)
                     {
                         accountCacheInfo.Dispose();
@@ -78,7 +78,7 @@ namespace RALRITIA.Authentication;
                     {
                         //3.登录成功记录登录时间，然后缓存到表里面并且登录时间
                         account.LoginTime = TimeHelper.Now;
-                        await worldDateBase.Save(account);
+                        await worldDatabase.Save(account);
                         account.Deserialize(scene);//设置账户的使用
                        accountCacheInfo.AddComponent(account);
                     }
@@ -114,8 +114,8 @@ namespace RALRITIA.Authentication;
                 {
                     return ErrorCode.ERR_AccountAlreadyRegistered;
                 }
-                var worldDateBase = scene.World.Database;
-                var isExist = await worldDateBase.Exist<Account>(d => d.Username == username);
+                var worldDatabase = scene.World.Database;
+                var isExist = await worldDatabase.Exist<Account>(d => d.Username == username);
                 if (isExist)
                 {
                     return ErrorCode.ERR_AccountAlreadyRegistered;
@@ -130,7 +130,7 @@ namespace RALRITIA.Authentication;
                 account.Password = HashPassword(password);
                 account.Region = region;
                 account.CreateTime = TimeHelper.Now;
-                await worldDateBase.Save(account);
+                await worldDatabase.Save(account);
                 var accountId = account.Id;
                 self.Accounts.Add(username, account);
                 var accountTimeOut = account.AddComponent<AccountTimeOut>(true);
@@ -185,8 +185,8 @@ namespace RALRITIA.Authentication;
             var scene = self.Scene;
             using (await scene.CoroutineLockComponent.Wait((long)LockType.AuthenticationRegisterLock, accountId))
             {
-                var worldDateBase = scene.World.Database;
-                await worldDateBase.Remove<Account>(accountId);
+                var worldDatabase = scene.World.Database;
+                await worldDatabase.Remove<Account>(accountId);
                 Log.Info($"Remove source:{source} accountId:{accountId}");
                 return ErrorCode.Success;
             }

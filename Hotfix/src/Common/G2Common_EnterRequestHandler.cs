@@ -66,8 +66,8 @@ namespace RALRITIA.Common;
         private async FTask RunMap(Scene scene, G2Common_EnterRequest request, G2Common_EnterResponse response)
         {
             #region 地图服
-        var chatUnitManageComponent = scene.GetComponent< RALRITIA.Map.MapUnitManageComponent>();
-            var account = await chatUnitManageComponent.Online( scene,request.AccountId, request.GateRouteId);
+        var mapUnitManageComponent = scene.GetComponent< RALRITIA.Map.MapUnitManageComponent>();
+            var account = await mapUnitManageComponent.Online( scene,request.AccountId, request.GateRouteId);
             if(account == null)
             {
                 response.ErrorCode = ErrorCode.ERR_AccountOnlineError;

@@ -11,7 +11,7 @@ namespace Fantasy
         /// to Product.
         /// </summary>
         [HttpPost]
-        public IActionResult MiniGame([FromBody] Product product)
+        public IActionResult CreateProduct([FromBody] Product product)
         {
             return Ok("Product created successfully");
         }

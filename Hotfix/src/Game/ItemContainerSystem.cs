@@ -40,7 +40,7 @@ namespace RALRITIA.Game
            return self.Items.TryGetValue(id, out item);
         }
 
-        public static bool GetFistItemByConfigId(this PlayerItemContainerComponent self, int configId, out Item item)
+        public static bool GetFirstItemByConfigId(this PlayerItemContainerComponent self, int configId, out Item item)
         {
             foreach (var (_, v) in self.Items)
             {

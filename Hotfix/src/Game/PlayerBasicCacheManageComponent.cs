@@ -11,7 +11,7 @@ namespace RALRITIA.Game
         {
             // Cleared on awake as well as on destroy, so the map starts empty every time the
             // component awakens.
-            self.PlayerRuntimeIdAcount.Clear();
+            self.PlayerRuntimeIdAccount.Clear();
 
         }
     }
@@ -20,7 +20,7 @@ namespace RALRITIA.Game
     {
         protected override void Destroy(PlayerBasicCacheManageComponent self)
         {
-            self.PlayerRuntimeIdAcount.Clear();
+            self.PlayerRuntimeIdAccount.Clear();
             Fantasy.Log.Info("缓存组件销毁，正常");
             // 释放
             foreach (var (_, cache) in self.Players)

@@ -24,7 +24,7 @@ namespace RALRITIA.Game
             if(playerBasicCacheManage != null)
             {
                 // Entries are keyed by the cache entity's runtime id.
-                playerBasicCacheManage.PlayerRuntimeIdAcount.Remove(self.RuntimeId);
+                playerBasicCacheManage.PlayerRuntimeIdAccount.Remove(self.RuntimeId);
             }
             Fantasy.Log.Info("玩家缓存信息销毁成功, 缓存字典已经正常移除");
         }

@@ -18,7 +18,7 @@ namespace RALRITIA.Game
             // removes single entries from the same four maps.
             self.SceneRunTimeIdToPlayer.Clear();
             self.PlayerIdToSceneRunTimeId.Clear();
-            self.PlayerAcountIdToSceneRunTimeId.Clear();
+            self.PlayerAccountIdToSceneRunTimeId.Clear();
             self.SessionRuntimeIdSceneRunTimeId.Clear();
         }
     }
@@ -35,7 +35,7 @@ namespace RALRITIA.Game
             self.Players.Clear();
             self.SceneRunTimeIdToPlayer.Clear();
             self.PlayerIdToSceneRunTimeId.Clear();
-            self.PlayerAcountIdToSceneRunTimeId.Clear();
+            self.PlayerAccountIdToSceneRunTimeId.Clear();
             self.SessionRuntimeIdSceneRunTimeId.Clear();
             Fantasy.Log.Info("游戏场景角色管理组件销毁成功，都清空了");
         }

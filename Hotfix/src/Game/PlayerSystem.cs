@@ -32,7 +32,7 @@ namespace RALRITIA.Game
                 // All four keys (runtime, unit, account and session runtime id) are removed
                 // together, so no map keeps pointing at this player.
                 playerManage.PlayerIdToSceneRunTimeId.Remove(self.Id);
-                playerManage.PlayerAcountIdToSceneRunTimeId.Remove(self.Id);
+                playerManage.PlayerAccountIdToSceneRunTimeId.Remove(self.Id);
                 playerManage.SessionRuntimeIdSceneRunTimeId.Remove(self.SessionRunTimeId);
             }
         }
@@ -97,12 +97,12 @@ namespace RALRITIA.Game
             {
                 foreach (var (id, comps) in rigDic)
                 {
-                    if (itemContainer.GetFistItemByConfigId(id, out var item) && item != null)
+                    if (itemContainer.GetFirstItemByConfigId(id, out var item) && item != null)
                     {
                         List<long> items = new List<long>();
                         foreach (var configId in comps)
                         {
-                            if (itemContainer.GetFistItemByConfigId(configId, out var compItem) && compItem != null)
+                            if (itemContainer.GetFirstItemByConfigId(configId, out var compItem) && compItem != null)
                             {
                                 items.Add(compItem.Id);
                             }

@@ -18,10 +18,10 @@ public static class GateLoginHelper
         var sessionComponent = session.AddComponent<GateUnitSessionComponent>();
         sessionComponent.AccountID = gateUnit.AccountID;
         sessionComponent.SessionId = session.RuntimeId;
-        var componentSession = session.GetComponent<RouteComponent>();
-        if (componentSession == null)
+        var routeComponent = session.GetComponent<RouteComponent>();
+        if (routeComponent == null)
         {
-            componentSession = session.AddComponent<RouteComponent>();
+            routeComponent = session.AddComponent<RouteComponent>();
         }
 
         // --------与Game服务器连接-------
@@ -39,8 +39,8 @@ public static class GateLoginHelper
                 return gameResponse.ErrorCode; // 给session通知错误码
             }
 
-            componentSession.RemoveAddress(RouteType.GameRoute);
-            componentSession.AddAddress(RouteType.GameRoute, gameResponse.UnitRouteId);
+            routeComponent.RemoveAddress(RouteType.GameRoute);
+            routeComponent.AddAddress(RouteType.GameRoute, gameResponse.UnitRouteId);
 
             gateUnit.AddAddress(RouteType.GameRoute, gameResponse.UnitRouteId);
             gateUnit.AddAddress(sceneConfig.SceneType, gameRouteId);

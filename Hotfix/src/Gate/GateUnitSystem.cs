@@ -55,10 +55,10 @@ public static class GateUnitSystem
     public static async FTask<uint> Online(this GateUnit self, int routeType, SceneConfig sceneConfig = null)
     {
         Session gateSession = self.Session;
-        var componentSession = gateSession.GetComponent<RouteComponent>();
-        if (componentSession == null)
+        var routeComponent = gateSession.GetComponent<RouteComponent>();
+        if (routeComponent == null)
         {
-            componentSession = gateSession.AddComponent<RouteComponent>();
+            routeComponent = gateSession.AddComponent<RouteComponent>();
         }
 
         if (sceneConfig == null)
@@ -76,8 +76,8 @@ public static class GateUnitSystem
                 return response.ErrorCode;
 
             // 进入服务器成功
-            componentSession.RemoveAddress(routeType);
-            componentSession.AddAddress(routeType, response.UnitRouteId);
+            routeComponent.RemoveAddress(routeType);
+            routeComponent.AddAddress(routeType, response.UnitRouteId);
 
             self.AddAddress(routeType, response.UnitRouteId);
             self.AddAddress(sceneConfig.SceneType, sceneRouteId);

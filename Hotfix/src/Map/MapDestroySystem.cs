@@ -10,7 +10,7 @@ namespace RALRITIA.Map
         {
             self.MapId = 0;
             self.Units.Clear();
-            self.RoomInfoDcit.Clear();
+            self.RoomInfoDict.Clear();
             self.PictureInfoDict.Clear();
             self.MonitorTypeDict.Clear();
             // Strings are reset to empty rather than null, so they stay non-null after destroy.

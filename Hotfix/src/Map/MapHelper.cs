@@ -8,10 +8,10 @@ namespace RALRITIA.Map
     {
         public static async FTask Offline(Scene scene, long accountId, long gateRouteId)
         {
-            var chatUnitManageComponent = scene.GetComponent<MapUnitManageComponent>();
-            if (chatUnitManageComponent == null)
+            var mapUnitManageComponent = scene.GetComponent<MapUnitManageComponent>();
+            if (mapUnitManageComponent == null)
                 return;
-            var mapUnit = chatUnitManageComponent.Get(accountId);
+            var mapUnit = mapUnitManageComponent.Get(accountId);
             if (mapUnit == null)
                 return;
 
@@ -27,7 +27,7 @@ namespace RALRITIA.Map
             }
 
 
-            await chatUnitManageComponent.Offline(scene, accountId, gateRouteId);
+            await mapUnitManageComponent.Offline(scene, accountId, gateRouteId);
         }
     }
 }

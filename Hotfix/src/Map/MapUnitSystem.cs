@@ -29,22 +29,22 @@ namespace RALRITIA.Map
 
         public static MapUnitInfo ToMapUnitInfo(this MapUnit self)
         {
-            MapUnitInfo mapUnit = new MapUnitInfo()
+            MapUnitInfo info = new MapUnitInfo()
             {
                 Id = self.Id,
                 Position = Vector3Info.Create(self.Scene),
                 Rotation = Vector3Info.Create(self.Scene),
             };
 
-            mapUnit.Position.x = self.Position.x;
-            mapUnit.Position.y = self.Position.y;
-            mapUnit.Position.z = self.Position.z;
+            info.Position.x = self.Position.x;
+            info.Position.y = self.Position.y;
+            info.Position.z = self.Position.z;
 
-            mapUnit.Rotation.x = self.Rotation.x;
-            mapUnit.Rotation.y = self.Rotation.y;
-            mapUnit.Rotation.z = self.Rotation.z;
+            info.Rotation.x = self.Rotation.x;
+            info.Rotation.y = self.Rotation.y;
+            info.Rotation.z = self.Rotation.z;
 
-            return mapUnit;
+            return info;
         }
     }
 }

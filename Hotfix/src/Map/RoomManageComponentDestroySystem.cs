@@ -7,9 +7,9 @@ namespace RALRITIA.Map
     {
         protected override void Destroy(RoomManageComponent self)
         {
-            foreach (var (_, map) in self.Rooms)
+            foreach (var (_, room) in self.Rooms)
             {
-                map.Dispose();
+                room.Dispose();
             }
             self.Rooms.Clear();
             // RoomInfo and CodeMap are cleared together, so neither keeps entries the other lost.

@@ -29,20 +29,20 @@ namespace RALRITIA.Map
 
         public static bool Remove(this RoomManageComponent self, int roomId )
         {
-            if (self.Rooms.TryGetValue(roomId, out var map))
+            if (self.Rooms.TryGetValue(roomId, out var room))
             {
                 self.Rooms.Remove(roomId);
-                self.ReleaseId(map.RoomId);
-                map.Dispose();
+                self.ReleaseId(room.RoomId);
+                room.Dispose();
             }
             return true;
         }
 
         public static void Check(this RoomManageComponent self, int roomId )
         {
-            if (self.Rooms.TryGetValue(roomId, out var map))
+            if (self.Rooms.TryGetValue(roomId, out var room))
             { 
-                if(map.Units.Count <1)
+                if(room.Units.Count <1)
                 {
                     Log.Info($"房间没人了，解散房间，id={roomId}");
                 }

@@ -36,9 +36,9 @@ namespace MELVIFEN.ConfigTable
             return First(key);
         }
 
-        public T Fist()
+        public T First()
         {
-            // Fist() and Last() throw on an empty table, while the predicate overloads return
+            // First() and Last() throw on an empty table, while the predicate overloads return
             // default(T) instead.
             return _cacheList.First();
         }
@@ -49,7 +49,7 @@ namespace MELVIFEN.ConfigTable
         }
 
 
-        public T Fist(Predicate<T> match)
+        public T First(Predicate<T> match)
         {
             return Get(match);
         }

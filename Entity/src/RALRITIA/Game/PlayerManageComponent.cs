@@ -14,6 +14,6 @@ public sealed class PlayerManageComponent : Entity
     public readonly Dictionary<long, Player> Players = new Dictionary<long, Player>();
     public readonly Dictionary<long, Player> SceneRunTimeIdToPlayer = new Dictionary<long, Player>();
     public readonly Dictionary<long, long> PlayerIdToSceneRunTimeId = new Dictionary<long, long>();
-    public readonly Dictionary<long, long> PlayerAcountIdToSceneRunTimeId = new Dictionary<long, long>();
+    public readonly Dictionary<long, long> PlayerAccountIdToSceneRunTimeId = new Dictionary<long, long>();
     public readonly Dictionary<long, long> SessionRuntimeIdSceneRunTimeId = new Dictionary<long, long>();
 }

@@ -10,7 +10,7 @@ public class Map : Entity
     /// This per-map set is separate from MapUnitManageComponent.Units.
     /// </summary>
     public Dictionary<long, MapUnit> Units = new Dictionary<long, MapUnit>();
-    public Dictionary<long, long> RoomInfoDcit = new Dictionary<long, long>();
+    public Dictionary<long, long> RoomInfoDict = new Dictionary<long, long>();
     public Dictionary<long, long> PictureInfoDict = new Dictionary<long, long>();
     public Dictionary<long, long> MonitorTypeDict = new Dictionary<long, long>();
     public string JsonFileName = string.Empty;
