@@ -36,7 +36,7 @@ namespace RALRITIA.Common;
         {
           
             #region 账号服
-            var gameAccountManageComponent = scene.GetComponent<RALRITIA.Game.PlayerManageComponent>();
+            var gameAccountManageComponent = scene.GetComponent<PlayerManageComponent>();
             var account = await gameAccountManageComponent.Online(request.AccountId, request.GateRouteId);
             if(account == null)
             {
@@ -51,7 +51,7 @@ namespace RALRITIA.Common;
         private async FTask RunSocial(Scene scene, G2Common_EnterRequest request, G2Common_EnterResponse response)
         {
             #region 聊天服
-            var chatUnitManageComponent = scene.GetComponent< RALRITIA.Chat.SocialUnitManageComponent>();
+            var chatUnitManageComponent = scene.GetComponent<SocialUnitManageComponent>();
             var account = await chatUnitManageComponent.Online(scene,request.AccountId, request.GateRouteId);
             if(account == null)
             {
@@ -66,7 +66,7 @@ namespace RALRITIA.Common;
         private async FTask RunMap(Scene scene, G2Common_EnterRequest request, G2Common_EnterResponse response)
         {
             #region 地图服
-        var mapUnitManageComponent = scene.GetComponent< RALRITIA.Map.MapUnitManageComponent>();
+        var mapUnitManageComponent = scene.GetComponent<MapUnitManageComponent>();
             var account = await mapUnitManageComponent.Online( scene,request.AccountId, request.GateRouteId);
             if(account == null)
             {

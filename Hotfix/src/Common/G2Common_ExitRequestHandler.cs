@@ -33,7 +33,7 @@ namespace RALRITIA.Common;
         {
           
             #region 账号服
-            var gameAccountManageComponent = scene.GetComponent< RALRITIA.Game.PlayerManageComponent>();
+            var gameAccountManageComponent = scene.GetComponent<PlayerManageComponent>();
             await gameAccountManageComponent.Offline(request.AccountId, request.GateRouteId);
             #endregion
 
@@ -43,7 +43,7 @@ namespace RALRITIA.Common;
            private async FTask RunSocial(Scene scene, G2Common_ExitRequest request, Common2G_ExitResponse response)
         {
             #region 聊天服
-            var chatUnitManageComponent = scene.GetComponent<RALRITIA.Chat.SocialUnitManageComponent>();
+            var chatUnitManageComponent = scene.GetComponent<SocialUnitManageComponent>();
             await chatUnitManageComponent.Offline(scene,request.AccountId, request.GateRouteId);
             #endregion
             Log.Info($"退出聊天服成功==");
